@@ -351,7 +351,7 @@ Environment.NewLine +
 			}
 
 			if (authResult !=
-			    DigestAuthentication.AuthenticateResult.Ok)
+			    DigestAuthentication.AuthenticateResult.Authenticated)
 			{
 				log.Debug(authResult);
 				NameValueCollection responseHeaders = new NameValueCollection();

@@ -25,10 +25,11 @@ namespace MibeNo.Framework
         private static readonly DateTime min = DateTime.FromFileTime(0);
 
         /// <summary>
-        /// Custom tokens read by FormatTimeSpan, such as "dddd" for words and "fff" for
-        /// milliseconds, are not standard DateTime parse formats.
+        /// An audit's start time as the name of its folder: it holds no '/' or ':', so it makes
+        /// one folder name, names the year once, so Parse reads it back with this format, and
+        /// sorts in time order.
         /// </summary>
-        public static string TimeStampFormat = "dd/MM/yy dddd, MMM d, yyyy h:m:s:fff tt";
+        public static string TimeStampFormat = "yyyy-MM-dd HH-mm-ss-fff";
 		public static string TimeDisplayFormat = "MMM d, yyyy h:m:s:fff tt";
 
         public static string ShortTimeSpanFormat = "dd/MM/yy dddd, MMM d, yyyy h:m:s:fff tt";

@@ -122,4 +122,24 @@ namespace MibeNo.Foundation
         string authType;
         bool cancel;
     }
+
+    /// <summary>
+    /// Raised when a server asks for credentials; a handler that puts them in place sets
+    /// CredentialsSupplied, and the request is tried again.
+    /// </summary>
+    public class CredentialsRequiredEventArgs : CredentialsEventArgs
+    {
+        public CredentialsRequiredEventArgs(string uriPrefix, string authType)
+            : base(uriPrefix, authType, null)
+        {
+        }
+
+        public bool CredentialsSupplied
+        {
+            get { return credentialsSupplied; }
+            set { credentialsSupplied = value; }
+        }
+
+        bool credentialsSupplied;
+    }
 }

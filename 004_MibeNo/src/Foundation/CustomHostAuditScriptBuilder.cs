@@ -1,6 +1,5 @@
 using System;
 using MibeNo.Framework;
-using FirstResponse.Platform.Generic.Information;
 
 namespace MibeNo.Foundation
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 
 using MibeNo.Framework;
-using FirstResponse.Platform.Windows.Stateful;
 
 namespace MibeNo.Foundation
 {

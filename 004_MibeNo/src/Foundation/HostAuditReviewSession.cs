@@ -1,6 +1,4 @@
 using MibeNo.Framework;
-using FirstResponse.Platform.Windows.Stateful;
-using FirstResponse.PropertySchema;
 
 namespace MibeNo.Foundation
 {

@@ -1,7 +1,6 @@
 using System.Reflection;
 using log4net;
 using MibeNo.Framework;
-using FirstResponse.Platform.Generic.Information;
 
 namespace MibeNo.Foundation
 {

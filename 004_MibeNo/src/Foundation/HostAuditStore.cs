@@ -7,8 +7,6 @@ using MibeNo.Framework;
 
 using log4net;
 
-using FirstResponse.Platform.Windows.Stateful;
-using FirstResponse.PropertySchema;
 
 namespace MibeNo.Foundation
 {

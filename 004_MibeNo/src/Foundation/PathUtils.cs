@@ -7,6 +7,15 @@ namespace MibeNo.Foundation
 	///
 	public sealed class PathUtils
 	{
+		/// <summary>
+		/// A relative path taken from the folder of this assembly; an absolute one stays.
+		/// </summary>
+		public static string MakeAbsoluteToExecutingAssembly(string path)
+		{
+			return System.IO.Path.Combine(
+				System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), path);
+		}
+
 		public static string GetFilenameWithoutCompleteExtension(string path)
 		{
 			//

@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using MibeNo.Framework;
-using FirstResponse.Platform.Windows.Stateful;
-using FirstResponse.PropertySchema;
 
 namespace MibeNo.Foundation
 {

@@ -1,7 +1,5 @@
 using System;
 using MibeNo.Foundation;
-using MibeNo.Framework.Resources;
-using MibeNo.Framework.Result;
 using log4net;
 
 namespace MibeNo.Foundation

@@ -90,6 +90,16 @@ namespace MibeNo.Foundation
 		}
 
 
+		public bool ContainsKey(object key)
+		{
+			return Dictionary.Contains(key);
+		}
+
+		public void Add(object key, object value)
+		{
+			Dictionary.Add(key, value);
+		}
+
 		[XmlIgnoreAttribute]
 		public virtual ICollection Values
 		{

@@ -39,6 +39,12 @@ namespace MibeNo.Foundation.Net
             set{ bindPort = value; }
         }
 
+        public int Backlog
+        {
+            get{ return backlog; }
+            set{ backlog = value; }
+        }
+
         public NetworkMask[] Allow
         {
             get{ return allow; }
@@ -48,6 +54,7 @@ namespace MibeNo.Foundation.Net
         IPAddress bindIp = new IPAddress(0);
         int socketBufferSizeInBytes = 1024;
         int bindPort = 22201;
+        int backlog = 10;
         /// <summary>
         /// Null means no network masks are set.
         /// </summary>
