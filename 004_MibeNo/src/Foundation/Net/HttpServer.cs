@@ -112,6 +112,8 @@ namespace MibeNo.Foundation.Net
 			{
 				using (Stream output = GetWritableStream(accepted))
 				{
+					int received;
+					string query = ReceiveQuery(accepted, out received, new byte[Settings.SocketBufferSizeInBytes]);
 					if (!IsAllowed(accepted.RemoteEndPoint))
 					{
 						log.WarnFormat("Refused {0}", accepted.RemoteEndPoint);
@@ -119,8 +121,6 @@ namespace MibeNo.Foundation.Net
 						SendHeaders(output, new NameValueCollection(), true);
 						return;
 					}
-					int received;
-					string query = ReceiveQuery(accepted, out received, new byte[Settings.SocketBufferSizeInBytes]);
 					try
 					{
 						HttpQueryResolver.Resolve(query, output);
