@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using log4net;
 using MibeNo.Foundation;
+using MibeNoModel = MibeNo.Foundation.FirstResponseModel;
 using HWND = System.IntPtr;
 
 namespace MibeNo

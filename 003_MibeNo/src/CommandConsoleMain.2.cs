@@ -9,7 +9,6 @@ using TD.SandBar;
 
 using MibeNo.Foundation;
 using MibeNo.UI;
-using FirstResponseModel;
 
 using MibeNo.Framework;
 
@@ -19,7 +18,7 @@ namespace MibeNo
 	/// Main form for the first response command console.
 	/// </summary>
 	public partial class CommandConsoleMain : System.Windows.Forms.Form,
-		IRefreshableData, IContextSource, IRuntimeVariablesProvider, ICredentialsUI
+		IRefreshableData, IContextSource, IRuntimeVariablesProvider, FirstResponseModel.ICredentialsUI
 	{
 		/// <summary>
 		/// Designer-generated layout: almost every property comes from the resource file, so edit

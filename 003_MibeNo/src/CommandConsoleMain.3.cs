@@ -8,10 +8,7 @@ using log4net;
 using TD.SandBar;
 
 using MibeNo.Foundation;
-using FirstResponse.Eyefinder;
 using MibeNo.UI;
-using MibeNo.UI.Eyefinder;
-using FirstResponseModel;
 
 namespace MibeNo
 {
@@ -879,17 +876,17 @@ namespace MibeNo
         /// </summary>
         public bool ShowCredentialsUI(string realm, ref string user, ref string pass, bool userRequired, bool passRequired)
         {
-            UserCredentialsDialog ucd = new UserCredentialsDialog();
-            ucd.InfoText = string.Format("Credentials are required to audit \"{0}\"", realm);
-            ucd.UserName = user;
-            ucd.Password = pass;
-			ucd.UserNameEnabled = userRequired;
-			ucd.PasswordEnabled = passRequired;
+            CredentialsDialog ucd = new CredentialsDialog();
+            ucd.Credentials.InfoText = string.Format("Credentials are required to audit \"{0}\"", realm);
+            ucd.Credentials.UserName = user;
+            ucd.Credentials.Password = pass;
+			ucd.Credentials.UserNameEnabled = userRequired;
+			ucd.Credentials.PasswordEnabled = passRequired;
             ucd.StartPosition = FormStartPosition.CenterScreen;
             if (DialogResult.OK == ucd.ShowDialog(this))
             {
-                user = ucd.UserName;
-                pass = ucd.Password;
+                user = ucd.Credentials.UserName;
+                pass = ucd.Credentials.Password;
                 return true;
             }
             return false;

@@ -117,7 +117,7 @@ namespace MibeNo
 
                 switch (dfi.SelectMode)
                 {
-                    case DataFileInfo.FileSelectMode.Folder:
+                    case DataFileInfo.FileSelectMode.SingleFolder:
                         this.ShowImportFolder(id, dfi);
                         break;
                     case DataFileInfo.FileSelectMode.SingleFile:
@@ -389,7 +389,7 @@ namespace MibeNo
             MibeNo.Foundation.HostAuditCommand hac = sender as MibeNo.Foundation.HostAuditCommand;
             if (hac != null)
             {
-                hac.HostAudit.State = MibeNo.Foundation.HostAudit.HostAuditState.Complete;
+                hac.HostAudit.State = MibeNo.Foundation.HostAudit.HostAuditState.Finished;
                 // Duration comes from the command's own elapsed time and is stored with the
                 // Complete state.
                 hac.HostAudit.Duration = hac.Elapsed;
@@ -424,7 +424,7 @@ namespace MibeNo
             MibeNo.Foundation.HostAuditCommand hac = sender as MibeNo.Foundation.HostAuditCommand;
             if (hac != null)
             {
-                hac.HostAudit.State = MibeNo.Foundation.HostAudit.HostAuditState.Failed;
+                hac.HostAudit.State = MibeNo.Foundation.HostAudit.HostAuditState.Cancelled;
                 hac.HostAudit.Duration = hac.Elapsed;
                 // Under the DeleteFailedAudits setting, a failed audit is removed by host name and
                 // timestamp and not kept with a Failed state.

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Security.Principal;
 using TD.SandBar;
-using FirstResponse.Resource;
 using MibeNo.UI;
 using MibeNo.Foundation;
 

@@ -173,6 +173,16 @@ namespace MibeNo.UI
 			}
 		}
 
+		/// <summary>
+		/// The property of the selected object shown; empty shows the whole record.
+		/// </summary>
+		public string DisplayProperty
+		{
+			get { return displayProperty; }
+			set { displayProperty = value; }
+		}
+		private string displayProperty = string.Empty;
+
         public int MaxBytesDisplayLength
         {
             get

@@ -6,7 +6,7 @@ using System.Collections;
 using System.IO;
 using System.Windows.Forms;
 
-using SandBar;
+using TD.SandBar;
 
 using MibeNo.Framework;
 using MibeNo.Foundation;
@@ -117,10 +117,8 @@ namespace MibeNo.UI {
       this.notesTextBox.MaxLength = ((int)(resources.GetObject("notesTextBox.MaxLength")));
       this.notesTextBox.Multiline = ((bool)(resources.GetObject("notesTextBox.Multiline")));
       this.notesTextBox.Name = "notesTextBox";
-      this.notesTextBox.PasswordChar = ((char)(resources.GetObject("notesTextBox.PasswordChar")));
       this.notesTextBox.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("notesTextBox.RightToLeft")));
-      this.notesTextBox.ScrollBars = ((System.Windows.Forms.ScrollBars)(resources.GetObject("notesTextBox.ScrollBars")));
-      this.notesTextBox.TextAlign = ((System.Windows.Forms.HorizontalAlignment)(resources.GetObject("notesTextBox.TextAlign")));
+      this.notesTextBox.ScrollBars = ((System.Windows.Forms.RichTextBoxScrollBars)(resources.GetObject("notesTextBox.ScrollBars")));
       this.notesTextBox.WordWrap = ((bool)(resources.GetObject("notesTextBox.WordWrap")));
       // 
       // itemNotesTextBox
@@ -138,11 +136,9 @@ namespace MibeNo.UI {
       this.itemNotesTextBox.MaxLength = ((int)(resources.GetObject("itemNotesTextBox.MaxLength")));
       this.itemNotesTextBox.Multiline = ((bool)(resources.GetObject("itemNotesTextBox.Multiline")));
       this.itemNotesTextBox.Name = "itemNotesTextBox";
-      this.itemNotesTextBox.PasswordChar = ((char)(resources.GetObject("itemNotesTextBox.PasswordChar")));
       this.itemNotesTextBox.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("itemNotesTextBox.RightToLeft")));
-      this.itemNotesTextBox.ScrollBars = ((System.Windows.Forms.ScrollBars)(resources.GetObject("itemNotesTextBox.ScrollBars")));
+      this.itemNotesTextBox.ScrollBars = ((System.Windows.Forms.RichTextBoxScrollBars)(resources.GetObject("itemNotesTextBox.ScrollBars")));
       this.itemNotesTextBox.Size = ((System.Drawing.Size)(resources.GetObject("itemNotesTextBox.Size")));
-      this.itemNotesTextBox.TextAlign = ((System.Windows.Forms.HorizontalAlignment)(resources.GetObject("itemNotesTextBox.TextAlign")));
       this.itemNotesTextBox.WordWrap = ((bool)(resources.GetObject("itemNotesTextBox.WordWrap")));
       // 
       // downloadFileMenuItem

@@ -1,3 +1,4 @@
+using ColumnStyle = MibeNo.Foundation.ColumnStyle;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -22,7 +22,7 @@ namespace MibeNo.UI {
 		private System.Windows.Forms.Panel topControlPanel;
 		private System.Windows.Forms.Splitter splitter1;
 		private System.Windows.Forms.Panel fillBodyPanel;
-		private MibeNo.UI.HtmlEditor bodyTextBox;
+		private MibeNo.UI.HtmlReportEditor bodyTextBox;
 		private TD.SandBar.ToolBar reportToolbar;
 		private FlatTabControl editorTabs;
 		private System.Windows.Forms.TabPage documentTab;
@@ -289,7 +289,7 @@ namespace MibeNo.UI {
 			this.fillBodyPanel = new System.Windows.Forms.Panel();
 			this.editorTabs = new MibeNo.UI.FlatTabControl();
 			this.documentTab = new System.Windows.Forms.TabPage();
-			this.bodyTextBox = new MibeNo.UI.HtmlEditor();
+			this.bodyTextBox = new MibeNo.UI.HtmlReportEditor();
 			this.sourceTab = new System.Windows.Forms.TabPage();
 			this.sourceTextBox = new System.Windows.Forms.RichTextBox();
 			this.colorDialog = new System.Windows.Forms.ColorDialog();
@@ -493,7 +493,7 @@ namespace MibeNo.UI {
 			this.bodyTextBox.DefaultComposeSettings.Enabled = false;
 			this.bodyTextBox.DefaultComposeSettings.ForeColor = System.Drawing.Color.Black;
 			this.bodyTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.bodyTextBox.DocumentEncoding = MibeNo.UI.EncodingType.WindowsCurrent;
+			this.bodyTextBox.DocumentEncoding = onlyconnect.EncodingType.WindowsCurrent;
 			this.bodyTextBox.IsDesignMode = true;
 			this.bodyTextBox.Location = new System.Drawing.Point(0, 0);
 			this.bodyTextBox.Name = "bodyTextBox";

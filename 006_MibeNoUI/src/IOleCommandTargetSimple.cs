@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
+using onlyconnect;
 
 namespace MibeNo.UI {
     /// <summary>

@@ -10,7 +10,6 @@ using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 
 using MibeNo;
-using FirstResponse.PlatformDefinition;
 using MibeNo.Foundation;
 
 
@@ -120,7 +119,7 @@ namespace MibeNo.UI
 		public void RefreshData(bool reload)
 		{	string auditorName = selectedObject as string;
 			if ( auditorName != null )
-			{	expertHeader.Text = Win32.AuditorDefinitions[auditorName].DisplayName;
+			{	expertHeader.Text = PlatformDefinition.Win32.AuditorDefinitions[auditorName].DisplayName;
 				// The guidance file is named after the auditor and sits in the executable's
 				// folder, so auditor "Ports" loads "Ports.rtf" from there.
 				string file = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath),auditorName + ".rtf");

@@ -17,6 +17,7 @@ namespace MibeNo.Foundation
 		private string loaderType;
 		private string styleSourceType;
 		private bool singleRecordView;
+		private Style style;
 
 		public AuditorDefinition()
 		{
@@ -43,6 +44,11 @@ namespace MibeNo.Foundation
 		public string ViewerType { get { return viewerType; } set { viewerType = value; } }
 		public string LoaderType { get { return loaderType; } set { loaderType = value; } }
 		public string StyleSourceType { get { return styleSourceType; } set { styleSourceType = value; } }
+
+		/// <summary>
+		/// The grid style of the auditor's data, where it has one.
+		/// </summary>
+		public Style Style { get { return style; } set { style = value; } }
 
 		/// <summary>
 		/// The auditor gives one record, shown as details filling the viewer.

@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 using MibeNo.Foundation;
 using MibeNo.Framework;
 
-using SandBar;
+using TD.SandBar;
 
 using log4net;
 
