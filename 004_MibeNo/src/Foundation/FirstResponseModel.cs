@@ -403,7 +403,7 @@ namespace MibeNo.Foundation
 		/// </summary>
 		public void BuildReport(ReportStyle style, string filePath, string projectPath)
 		{
-			projectPath = Path.GetFullPath(projectPath);
+			projectPath = Path.GetFullPath(projectPath).TrimEnd(Path.DirectorySeparatorChar);
 			XmlDocument input = new XmlDocument();
 			XmlElement root = input.CreateElement("HostAudit");
 			root.SetAttribute("host", Path.GetFileName(Path.GetDirectoryName(projectPath)));

@@ -1,0 +1,198 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using MibeNo.Foundation;
+using MibeNo.Framework;
+using Xunit;
+
+namespace MibeNo.Tests
+{
+	/// <summary>
+	/// The console's model: its store of hosts and audits, audits through an agent, import and reports.
+	/// </summary>
+	public class ModelTests : IDisposable
+	{
+		private readonly string dataDir = Path.Combine(Path.GetTempPath(), "model-" + Guid.NewGuid().ToString("N"));
+		private WebServerAuditController agent;
+
+		public ModelTests()
+		{
+			// Credential prompts go straight to the test's prompt, not through xunit's context.
+			SynchronizationContext.SetSynchronizationContext(null);
+		}
+
+		public void Dispose()
+		{
+			if (agent != null) agent.Dispose();
+			if (Directory.Exists(dataDir)) Directory.Delete(dataDir, true);
+		}
+
+		/// <summary>Answers with the passwords in turn, then cancels.</summary>
+		private class Prompt : FirstResponseModel.ICredentialsUI
+		{
+			public string[] Passwords;
+			public int Asked;
+
+			public bool ShowCredentialsUI(string realm, ref string user, ref string pass, bool userRequired, bool passRequired)
+			{
+				if (Asked >= Passwords.Length) return false;
+				user = "alice";
+				pass = Passwords[Asked++];
+				return true;
+			}
+		}
+
+		/// <summary>An agent daemon on loopback with the user alice, without the service auditor Mono lacks.</summary>
+		private int StartAgent()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
+			probe.Stop();
+			agent = Agent.GetWebServerAuditController();
+			AuditorManagerSettings settings = Agent.GetAuditorManagerSettings();
+			settings.PublicAuditorTypes = Array.FindAll(settings.PublicAuditorTypes, t => !t.Contains("ServicesAuditor"));
+			agent.AuditorManager = new AuditorManager(settings);
+			string users = Path.Combine(dataDir, "users.xml");
+			Directory.CreateDirectory(dataDir);
+			new UserManager(users, "MibeNo").AddUser("alice", "secret");
+			agent.UserManager = new UserManager(users, "MibeNo");
+			ManualResetEvent started = new ManualResetEvent(false);
+			agent.HttpServer.Started += delegate { started.Set(); };
+			agent.Start(new Arguments(new string[] { "-d", "-bind:127.0.0.1:" + port }));
+			Assert.True(started.WaitOne(10000));
+			return port;
+		}
+
+		private FirstResponseModel NewModel(int port)
+		{
+			FirstResponseModel model = new FirstResponseModel(dataDir);
+			model.Settings.DefaultRemotePort = port;
+			model.UpdateRuntimeVariables(model.Variables);
+			return model;
+		}
+
+		[Fact]
+		public void HostsAndAuditsStayInTheStoreAcrossModels()
+		{
+			using (FirstResponseModel model = new FirstResponseModel(dataDir))
+			{
+				model.RefreshData(true);
+				model.AddHost("alpha");
+				Host beta = model.AddHost("10.1.2.3");
+				HostAudit audit = model.HostAuditStore.AddHostAudit("alpha", new DateTime(2026, 1, 2, 3, 4, 5, 6));
+				audit.State = HostAudit.HostAuditState.Finished;
+				audit.ScriptName = "Default";
+				model.HostAuditStore.UpdateHostAudit(audit);
+				File.WriteAllText(Path.Combine(model.GetHostAuditDir(audit), "w32system.xml"), "<SystemInfo />");
+				model.DeleteHost(beta);
+				Assert.Equal(new object[] { "alpha" }, new System.Collections.ArrayList(model.AllHosts.Keys).ToArray());
+			}
+			using (FirstResponseModel model = new FirstResponseModel(dataDir))
+			{
+				model.RefreshData(true);
+				Host alpha = model.AllHosts["alpha"];
+				Assert.Null(model.AllHosts["10.1.2.3"]);
+				HostAudit audit = alpha.Audits[0];
+				Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5, 6), audit.TimeStamp);
+				Assert.Equal(HostAudit.HostAuditState.Finished, audit.State);
+				Assert.Equal("Default", audit.ScriptName);
+				Assert.True(audit.HasSystemInfo);
+				Assert.False(audit.HasProcesses);
+				model.DeleteHostAudit(audit);
+				Assert.Empty(model.HostAuditStore.GetHostAudits("alpha"));
+			}
+		}
+
+		[Fact]
+		public void SettingsAreSavedWithTheirVersionAndLoadedBack()
+		{
+			using (FirstResponseModel model = new FirstResponseModel(dataDir))
+			{
+				Assert.Equal(22201, model.Settings.DefaultRemotePort);
+				model.Settings.DefaultRemotePort = 23456;
+				model.SaveSettings();
+			}
+			using (FirstResponseModel model = new FirstResponseModel(dataDir))
+			{
+				Assert.Equal(23456, model.Settings.DefaultRemotePort);
+				Assert.Equal(FirstResponseSettings.RequiresVersion, model.Settings.Version);
+				Assert.Equal("23456", model.Variables["port"]);
+				Assert.Equal(6, model.Settings.UiStyle.FlagStyleSet.Count);
+			}
+		}
+
+		[Fact]
+		public void DefaultAuditFetchesEachAuditorAfterACredentialRetry()
+		{
+			using (FirstResponseModel model = NewModel(StartAgent()))
+			{
+				Prompt prompt = new Prompt();
+				prompt.Passwords = new string[] { "wrong", "secret" };
+				model.CredentialsUI = prompt;
+				HostAudit audit = model.QueueDefaultHostAudit(model.AddHost("127.0.0.1"));
+				Assert.Equal(2, prompt.Asked);
+				Assert.True(model.AllAuditCommands.Contains(audit.Command));
+
+				audit.Command.Start(false);
+
+				string dir = model.GetHostAuditDir(audit);
+				Assert.True(File.Exists(Path.Combine(dir, "w32processes.xml.gz")));
+				Assert.StartsWith("md5: ", File.ReadAllText(Path.Combine(dir, "w32processes.xml.gz.md5")));
+				HostAudit stored = model.HostAuditStore.GetHostAudit("127.0.0.1", audit.TimeStamp);
+				Assert.True(stored.HasSystemInfo && stored.HasProcesses && stored.HasPorts);
+				Assert.Equal(2, prompt.Asked);
+			}
+		}
+
+		[Fact]
+		public void CancelledCredentialsFailTheAudit()
+		{
+			using (FirstResponseModel model = NewModel(StartAgent()))
+			{
+				Prompt prompt = new Prompt();
+				prompt.Passwords = new string[0];
+				model.CredentialsUI = prompt;
+				Assert.Throws<WebException>(() => model.QueueDefaultHostAudit(model.AddHost("localhost")));
+				Assert.Equal(0, prompt.Asked);
+			}
+		}
+
+		[Fact]
+		public void ImportMakesAnAuditOfTheAgentOutputsHostAndBuildsItsReport()
+		{
+			string output = Path.Combine(dataDir, "output");
+			CommandLineAuditController local = new CommandLineAuditController();
+			local.AuditorManager = new AuditorManager(Agent.GetAuditorManagerSettings());
+			local.Start(new Arguments(new string[] { "-o:" + output, "-a:w32processes", "-h:imported" }));
+			using (FirstResponseModel model = new FirstResponseModel(dataDir))
+			{
+				IImportableData importer = (IImportableData) model.HostAuditStore;
+				model.GetImportDataCommand(output, importer.ImportableDataFiles[0], importer).Start(false);
+				model.RefreshData(true);
+				HostAudit audit = model.AllHosts["imported"].Audits[0];
+				Assert.True(audit.HasProcesses && audit.HasSystemInfo);
+
+				string dir = model.GetHostAuditDir(audit);
+				System.Data.DataTable table = new System.Data.DataTable();
+				model.DataLoader.Load(table, ((FileHostAuditResult) audit.Results["w32processes"]).Path);
+				table.Columns.Add("Flag", typeof(int));
+				table.Columns.Add("Note", typeof(string));
+				table.AcceptChanges();
+				table.Rows[0]["Flag"] = 3;
+				table.Rows[0]["Note"] = "look here";
+				AttributeStore attributes = model.GetAttributeStoreForHostAuditDir(dir);
+				attributes.StoreAttributes("w32processes", table);
+				attributes.UpdateData(true);
+
+				model.BuildReport(model.Settings.ReportStyles[0], audit);
+				string report = File.ReadAllText(Path.Combine(dir, "report.htm"));
+				Assert.Contains("look here", report);
+				Assert.Contains("<b>name</b>: " + table.Rows[0]["name"], report);
+				Assert.True(File.Exists(Path.Combine(dir, "Resources", "report.css")));
+			}
+		}
+	}
+}
