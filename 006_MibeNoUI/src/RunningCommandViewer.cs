@@ -113,6 +113,9 @@ namespace MibeNo.UI
 			this.hostAuditCommandDataGrid.ReadOnly = true;
 			this.hostAuditCommandDataGrid.Size = new System.Drawing.Size(564, 190);
 			this.hostAuditCommandDataGrid.TabIndex = 0;
+			// Mapping names before the styles go in: Mono refuses two styles with the same (empty) name.
+			this.commandTableStyle.MappingName = "CommandCollection";
+			this.hostAuditCommandCollectionTableStyle.MappingName = "HostAuditCommandCollection";
 			this.hostAuditCommandDataGrid.TableStyles.AddRange(new System.Windows.Forms.DataGridTableStyle[] {
 																												 this.commandTableStyle,
 																												 this.hostAuditCommandCollectionTableStyle});
@@ -128,7 +131,6 @@ namespace MibeNo.UI
 																												this.elapseColumnStyle,
 																												this.statusColumnStyle});
 			this.commandTableStyle.HeaderForeColor = System.Drawing.SystemColors.ControlText;
-			this.commandTableStyle.MappingName = "CommandCollection";
 			this.commandTableStyle.ReadOnly = true;
 			// 
 			// nameColumnStyle
@@ -179,7 +181,6 @@ namespace MibeNo.UI
 																																   this.dataGridTextBoxColumn6,
 																																   this.dataGridTextBoxColumn4});
 			this.hostAuditCommandCollectionTableStyle.HeaderForeColor = System.Drawing.SystemColors.ControlText;
-			this.hostAuditCommandCollectionTableStyle.MappingName = "HostAuditCommandCollection";
 			this.hostAuditCommandCollectionTableStyle.ReadOnly = true;
 			// 
 			// dataGridTextBoxColumn3
