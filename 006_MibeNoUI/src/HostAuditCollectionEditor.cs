@@ -174,7 +174,7 @@ namespace MibeNo.UI
             // 
             // finishedColumnStyle
             // 
-            this.finishedColumnStyle.Format = "hh:mm:ss";
+            this.finishedColumnStyle.Format = "hh\\:mm\\:ss";
             this.finishedColumnStyle.FormatInfo = null;
             this.finishedColumnStyle.HeaderText = "Duration";
             this.finishedColumnStyle.MappingName = "Duration";

@@ -22,14 +22,16 @@ namespace MibeNo.Foundation
 			}
 		}
 
+		// Additions and removals reset the bound grids: Mono's DataGrid fails on ItemAdded while
+		// it shows no row of the list.
 		protected override void OnInsertComplete(int index, object value)
 		{
-			OnListChanged(ListChangedType.ItemAdded, index);
+			OnListChanged(ListChangedType.Reset, -1);
 		}
 
 		protected override void OnRemoveComplete(int index, object value)
 		{
-			OnListChanged(ListChangedType.ItemDeleted, index);
+			OnListChanged(ListChangedType.Reset, -1);
 		}
 
 		protected override void OnSetComplete(int index, object oldValue, object newValue)

@@ -292,7 +292,6 @@ namespace MibeNo.Foundation
 			audit.Command = command;
 			command.HostAudit = audit;
 			store.UpdateHostAudit(audit);
-			host.Audits.Add(audit);
 			allAuditCommands.Add(command);
 			return audit;
 		}
