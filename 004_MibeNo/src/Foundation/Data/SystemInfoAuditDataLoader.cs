@@ -86,7 +86,7 @@ namespace MibeNo.Foundation.Data
             return table.LoadDataRow(new object[] { 
                 item, item.EntityId, item.EntityCreated, item.hostname, item.uptime, item.user,
                 item.workingSet, item.machine, item.OS, item.buildNumber, item.patchLevel, item.date,
-                item.productID, item.productName, item.directory, item.domain, item.installDate,
+                item.productID, item.productName, item.directory, item.domain, EmptyAsNull(item.installDate),
                 item.MAC, item.processor, item.procType, item.regOrg, item.regOwner, item.timezone}, true);
         }
 	}

@@ -64,6 +64,15 @@ namespace MibeNo.Foundation.Data
 			return column;
 		}
 
+		/// <summary>
+		/// An empty value as no value, for columns of types that text does not fill (a host that
+		/// reports no install date).
+		/// </summary>
+		protected static object EmptyAsNull(string value)
+		{
+			return string.IsNullOrEmpty(value) ? (object) DBNull.Value : value;
+		}
+
 		public int Load(DataTable targetTable, XmlReader reader)
 		{
 			if (serializer == null)
