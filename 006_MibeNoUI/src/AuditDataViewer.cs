@@ -1347,7 +1347,8 @@ namespace MibeNo.UI
 				if( auditDataGrid == null )
 					return null;
 
-				if( auditDataGrid.CurrentRowIndex < 0 )
+				// Mono's grid keeps its row index when a filter empties the view.
+				if( auditDataGrid.CurrentRowIndex < 0 || auditDataGrid.CurrentRowIndex >= currentView.Count )
 					return null;
 
 				// The grid's row index is used directly as an index into currentView. This holds
@@ -1456,6 +1457,10 @@ namespace MibeNo.UI
 				this.SuspendLayout();
 		            
 				currentView.RowFilter = filter;
+				// Mono's grid keeps its old rows and current row when a filter changes the view;
+				// binding it again makes it read the view anew.
+				auditDataGrid.DataSource = null;
+				auditDataGrid.DataSource = currentView;
 
 				// Update link
 				statusLink.Enabled = IsFiltered;
