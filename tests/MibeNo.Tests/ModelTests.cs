@@ -194,5 +194,31 @@ namespace MibeNo.Tests
 				Assert.True(File.Exists(Path.Combine(dir, "Resources", "report.css")));
 			}
 		}
+
+		[Fact]
+		public void DeployedAgentRunsFromItsNewFolder()
+		{
+			string target = Path.Combine(dataDir, "deploy");
+			Directory.CreateDirectory(target);
+			using (FirstResponseModel model = new FirstResponseModel(dataDir))
+			{
+				DeployAgentCommand deploy = model.GetDeployAgentCommand(target);
+				deploy.Start(false);
+				Assert.Equal(Path.Combine(target, "MibeNoAgent"), deploy.TargetDir);
+				System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo(
+					"mono", "MibeNoAgent.exe -o -l");
+				start.WorkingDirectory = deploy.TargetDir;
+				start.UseShellExecute = false;
+				start.RedirectStandardOutput = true;
+				start.RedirectStandardError = true;
+				using (System.Diagnostics.Process agent = System.Diagnostics.Process.Start(start))
+				{
+					string listed = agent.StandardOutput.ReadToEnd();
+					agent.WaitForExit();
+					Assert.Contains("\tw32processes", listed);
+					Assert.Equal(0, agent.ExitCode);
+				}
+			}
+		}
 	}
 }

@@ -413,9 +413,17 @@ namespace MibeNo.Foundation
 				string name = Path.GetFileName(path);
 				if (!name.EndsWith(".xml") && !name.EndsWith(".xml.gz")) continue;
 				XmlDocument part = new XmlDocument();
-				using (Stream data = Compression.OpenRead(path))
+				try
 				{
-					part.Load(data);
+					using (Stream data = Compression.OpenRead(path))
+					{
+						part.Load(data);
+					}
+				}
+				catch (XmlException ex)
+				{
+					log.Warn("Left out of the report: " + path, ex);
+					continue;
 				}
 				root.AppendChild(input.ImportNode(part.DocumentElement, true));
 			}
