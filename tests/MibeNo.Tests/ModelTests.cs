@@ -144,6 +144,21 @@ namespace MibeNo.Tests
 				HostAudit stored = model.HostAuditStore.GetHostAudit("127.0.0.1", audit.TimeStamp);
 				Assert.True(stored.HasSystemInfo && stored.HasProcesses && stored.HasPorts);
 				Assert.Equal(2, prompt.Asked);
+
+				// A listed file downloaded from its host, as the files viewer does it.
+				string remote = Path.Combine(dataDir, "remote.txt"), local = Path.Combine(dataDir, "copy.txt");
+				File.WriteAllText(remote, "remote data");
+				HostAuditCommand download = model.GetDefaultHostAuditCommand(audit.Host);
+				download.Variables["remotepath"] = remote;
+				download.Variables["compression"] = string.Empty;
+				download.HostAudit = audit;
+				download.Commands.Clear();
+				WebClientDownloadFileCommand file = new WebClientDownloadAndHashFileCommand("Download",
+					"{scheme}://{host}:{port}/download.xml{compression}?path={remotepath}", local + "{compression}");
+				file.Variables = download.Variables;
+				download.Commands.Add(file);
+				download.Start(false);
+				Assert.Equal("remote data", File.ReadAllText(local));
 			}
 		}
 
