@@ -29,24 +29,35 @@ namespace MibeNo.Tests
 
 		private void Start(params string[] switches)
 		{
+			int port;
+			controller = StartAgent(users, null, out port, switches);
+			root = "http://127.0.0.1:" + port + "/";
+		}
+
+		/// <summary>
+		/// The agent's daemon as its start makes it, on a free loopback port, with the user alice in
+		/// the users file, and with the manager given (else the start's own); returns once it listens.
+		/// </summary>
+		internal static WebServerAuditController StartAgent(string users, AuditorManager manager, out int port, params string[] switches)
+		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
-			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
+			port = ((IPEndPoint) probe.LocalEndpoint).Port;
 			probe.Stop();
 
-			controller = Agent.GetWebServerAuditController();
-			UserManager userManager = new UserManager(users, "MibeNo");
-			userManager.AddUser("alice", "secret");
-			controller.UserManager = new UserManager(users, "MibeNo");
+			WebServerAuditController agent = Agent.GetWebServerAuditController();
+			if (manager != null) agent.AuditorManager = manager;
+			new UserManager(users, "MibeNo").AddUser("alice", "secret");
+			agent.UserManager = new UserManager(users, "MibeNo");
 			ManualResetEvent started = new ManualResetEvent(false);
-			controller.HttpServer.Started += delegate { started.Set(); };
+			agent.HttpServer.Started += delegate { started.Set(); };
 			string[] args = new string[switches.Length + 2];
 			args[0] = "-d";
 			args[1] = "-bind:127.0.0.1:" + port;
 			switches.CopyTo(args, 2);
-			Assert.True(controller.Start(new Arguments(args)));
+			Assert.True(agent.Start(new Arguments(args)));
 			Assert.True(started.WaitOne(10000));
-			root = "http://127.0.0.1:" + port + "/";
+			return agent;
 		}
 
 		private byte[] Get(string path, NetworkCredential credential)

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using MibeNo.Foundation;
 using MibeNo.Framework;
@@ -47,22 +46,11 @@ namespace MibeNo.Tests
 		/// <summary>An agent daemon on loopback with the user alice, without the service auditor Mono lacks.</summary>
 		private int StartAgent()
 		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
-			probe.Stop();
-			agent = Agent.GetWebServerAuditController();
 			AuditorManagerSettings settings = Agent.GetAuditorManagerSettings();
 			settings.PublicAuditorTypes = Array.FindAll(settings.PublicAuditorTypes, t => !t.Contains("ServicesAuditor"));
-			agent.AuditorManager = new AuditorManager(settings);
-			string users = Path.Combine(dataDir, "users.xml");
 			Directory.CreateDirectory(dataDir);
-			new UserManager(users, "MibeNo").AddUser("alice", "secret");
-			agent.UserManager = new UserManager(users, "MibeNo");
-			ManualResetEvent started = new ManualResetEvent(false);
-			agent.HttpServer.Started += delegate { started.Set(); };
-			agent.Start(new Arguments(new string[] { "-d", "-bind:127.0.0.1:" + port }));
-			Assert.True(started.WaitOne(10000));
+			int port;
+			agent = DaemonTests.StartAgent(Path.Combine(dataDir, "users.xml"), new AuditorManager(settings), out port);
 			return port;
 		}
 

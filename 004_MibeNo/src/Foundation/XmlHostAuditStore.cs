@@ -105,11 +105,14 @@ namespace MibeNo.Foundation
 				return null;
 			}
 			string path = Path.Combine(dir, auditFileName);
-			BoundHostAudit audit = File.Exists(path)
-				? (BoundHostAudit) Xml.Deserialize(path, typeof(HostAudit), auditTypes)
-				: new BoundHostAudit();
-			if (!File.Exists(path))
+			BoundHostAudit audit;
+			if (File.Exists(path))
 			{
+				audit = (BoundHostAudit) Xml.Deserialize(path, typeof(HostAudit), auditTypes);
+			}
+			else
+			{
+				audit = new BoundHostAudit();
 				audit.State = HostAudit.HostAuditState.Finished;
 			}
 			audit.HostName = hostName;
