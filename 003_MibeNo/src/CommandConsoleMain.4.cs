@@ -301,8 +301,14 @@ namespace MibeNo
 
         private void hostAuditCommand_Progress(object sender, System.EventArgs e)
 		{
-            // This handler makes no thread check, unlike Started, Finished and Failed, so it
-            // relies on the caller to run it on the UI thread.
+            // Progress arrives on the audit's worker thread; like Started, Finished and Failed, the
+            // handler re-enters itself on the UI thread before it touches the lists.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new KeepParamsEventHandler(this.hostAuditCommand_Progress),
+                    new object[2] { sender, e });
+                return;
+            }
             this.model.UpdateAuditCommandsCollection(sender as MibeNo.Foundation.HostAuditCommand);
             this.RefreshAudits(false);
         }

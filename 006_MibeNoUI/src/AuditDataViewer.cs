@@ -1456,11 +1456,13 @@ namespace MibeNo.UI
 			{
 				this.SuspendLayout();
 		            
-				currentView.RowFilter = filter;
-				// Mono's grid keeps its old rows and current row when a filter changes the view;
-				// binding it again makes it read the view anew.
+				// Mono's grid keeps its old rows and current row when a filter changes the view, and
+				// paints them; the view is filtered unbound and bound again as it was, so the grid
+				// reads it anew and a cleared grid stays unbound.
+				object source = auditDataGrid.DataSource;
 				auditDataGrid.DataSource = null;
-				auditDataGrid.DataSource = currentView;
+				currentView.RowFilter = filter;
+				auditDataGrid.DataSource = source;
 
 				// Update link
 				statusLink.Enabled = IsFiltered;
@@ -1490,6 +1492,10 @@ namespace MibeNo.UI
 
 					//else no filter
 					flagDataTableStyle.AlternatingBackColor = defaultAlternatingBackColor;
+					// Mono's link keeps the index of its focused link when its links are reset, and
+					// reads it when it loses focus; the focus leaves it first.
+					if( statusLink.Focused )
+						auditDataGrid.Focus();
 					statusLink.LinkArea = new LinkArea(0,0);
 					RefreshStatus();
 				}
@@ -1531,7 +1537,9 @@ namespace MibeNo.UI
 			if( !dt.Columns.Contains("Note") )
 				dt.Columns.Add( new DataColumn("Note", typeof(string) ) );
 
-			// Raw data
+			// Raw data, given to the view while the grid is unbound: Mono's grid paints a changed
+			// view with its old row count.
+			this.auditDataGrid.DataSource = null;
 			currentView.Table = dt;
 			// The view is read-only through the grid. Flags and notes are written straight to the
 			// DataRow in code.

@@ -29,13 +29,29 @@ namespace MibeNo.Tests
 			viewer.Dock = System.Windows.Forms.DockStyle.Fill;
 			form.Controls.Add(viewer);
 			form.Show();
+			Select(viewer, model, audit, true);
+			return viewer;
+		}
+
+		/// <summary>Hands the viewer an audit's processes as the window does when an audit is selected.</summary>
+		private static void Select(AuditDataViewer viewer, FirstResponseModel model, HostAudit audit, bool reload)
+		{
 			LoadAuditDataCommand load = new LoadAuditDataCommand("load", "Loading processes");
 			load.Model = model;
 			load.HostAudit = audit;
 			load.AuditDataPath = ((FileHostAuditResult) audit.Results["w32processes"]).Path;
 			viewer.SelectedObject = load;
-			viewer.RefreshData(true);
-			return viewer;
+			viewer.RefreshData(reload);
+		}
+
+		/// <summary>The rows the grid paints (Mono's count); painting them must not fail.</summary>
+		private static int Shown(AuditDataViewer viewer)
+		{
+			System.Windows.Forms.DataGrid grid = (System.Windows.Forms.DataGrid) typeof(AuditDataViewer).GetField("auditDataGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer);
+			using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(grid.Width, grid.Height))
+				grid.DrawToBitmap(bitmap, grid.ClientRectangle);
+			System.Windows.Forms.Application.DoEvents();
+			return (int) typeof(System.Windows.Forms.DataGrid).GetProperty("RowsCount", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
 		}
 
 		private static DataView View(AuditDataViewer viewer)
@@ -88,6 +104,47 @@ namespace MibeNo.Tests
 				DataRow[] rows = again.Table.Select("Flag = 3");
 				Assert.Single(rows);
 				Assert.Equal("look here", rows[0]["Note"]);
+			}
+		}
+
+		[Fact]
+		public void GridShowsTheViewsRowsAfterASwitchToASmallerAuditAndAFilter()
+		{
+			string output = Path.Combine(dataDir, "output");
+			CommandLineAuditController local = new CommandLineAuditController();
+			local.AuditorManager = new AuditorManager(Agent.GetAuditorManagerSettings());
+			local.Start(new Arguments(new string[] { "-o:" + output, "-a:w32processes", "-h:big", "-e:.xml" }));
+			string big = Directory.GetDirectories(Path.Combine(output, "big"))[0];
+			string small = Path.Combine(output, "small", Path.GetFileName(big));
+			Directory.CreateDirectory(small);
+			System.Xml.Linq.XDocument processes = System.Xml.Linq.XDocument.Load(Path.Combine(big, "w32processes.xml"));
+			System.Linq.Enumerable.ToList(System.Linq.Enumerable.Skip(processes.Root.Elements(), 2)).ForEach(e => e.Remove());
+			processes.Save(Path.Combine(small, "w32processes.xml"));
+			using (FirstResponseModel model = new FirstResponseModel(dataDir))
+			{
+				IImportableData importer = (IImportableData) model.HostAuditStore;
+				importer.ImportData(output, importer.ImportableDataFiles[0]);
+				model.RefreshData(true);
+				AuditDataViewer viewer = Open(model, model.AllHosts["big"].Audits[0]);
+				DataView view = View(viewer);
+				int all = view.Count;
+				System.Windows.Forms.Application.DoEvents();
+				Assert.Equal(all, Shown(viewer));
+
+				// Another audit is loaded in place of the shown one.
+				Select(viewer, model, model.AllHosts["small"].Audits[0], true);
+				Assert.Equal(2, view.Count);
+				Assert.Equal(2, Shown(viewer));
+
+				// Another host: the window clears the viewer, then hands it the host's audit.
+				viewer.SelectedObject = null;
+				viewer.RefreshData(false);
+				Select(viewer, model, model.AllHosts["big"].Audits[0], false);
+				Assert.Equal(all, view.Count);
+				Assert.Equal(all, Shown(viewer));
+				viewer.Filter((string) view[all - 1]["name"]);
+				Assert.True(view.Count < all);
+				Assert.Equal(view.Count, Shown(viewer));
 			}
 		}
 
