@@ -32,7 +32,11 @@ namespace MibeNo.Framework
         public static string TimeStampFormat = "yyyy-MM-dd HH-mm-ss-fff";
 		public static string TimeDisplayFormat = "MMM d, yyyy h:m:s:fff tt";
 
-        public static string ShortTimeSpanFormat = "dd/MM/yy dddd, MMM d, yyyy h:m:s:fff tt";
+        /// <summary>
+        /// A FormatTimeSpan format for narrow columns: G, the span as it prints, e.g. "00:00:02"
+        /// or "1.02:03:04".
+        /// </summary>
+        public static string ShortTimeSpanFormat = "G";
 		
 		/// <summary>
 		/// Test a string.  Return true if parseable for any of the given format strings.

@@ -233,9 +233,8 @@ namespace MibeNo.UI {
       HostAuditCommand function = Model.GetDefaultHostAuditCommand(hostAudit.Host);
       function.Variables["remotepath"] = file.Path;
       if (!compressed) {
-        // An empty "compression" variable drops the suffix from both the URL and the local path.
-        // For "app.log" saved as "C:\out\app.log", the URL becomes download.xml?path=... and the
-        // file stays "C:\out\app.log".
+        // An empty "compression" variable asks for the plain file: for "app.log" the URL becomes
+        // download.xml?path=... instead of download.xml.gz?path=...
         function.Variables["compression"] = string.Empty;
       }
       function.HostAudit = hostAudit;
@@ -245,9 +244,9 @@ namespace MibeNo.UI {
         new WebClientDownloadAndHashFileCommand(
           string.Format("Download '{0}' from {1}", file.Path, hostAudit.Host),
           "{scheme}://{host}:{port}/download.xml{compression}?path={remotepath}",
-          path + "{compression}");
-      // Shares the same variables object, so the URL and target path are filled in with the same
-      // scheme, host, port and compression values.
+          path);
+      // Shares the same variables object, so the URL is filled in with the same scheme, host, port
+      // and compression values; the file is saved under the chosen name as it is.
       childCommand.Variables = function.Variables;
       childCommand.Finished += new EventHandler(this.downloadCommand_Finished);
       childCommand.Failed += new EventHandler(downloadCommand_Failed);

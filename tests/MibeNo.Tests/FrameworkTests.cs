@@ -27,6 +27,13 @@ namespace MibeNo.Tests
 		}
 
 		[Fact]
+		public void TheAuditsElapsedColumnReadsAsASpan()
+		{
+			// As HostAuditCommandListView formats a command's Elapsed.
+			Assert.Equal("1.02:03:04", GlobalTime.FormatTimeSpan(GlobalTime.TruncateToSeconds(new TimeSpan(1, 2, 3, 4, 567)), GlobalTime.ShortTimeSpanFormat));
+		}
+
+		[Fact]
 		public void DatesBeforeTheFileTimeEpochAreClamped()
 		{
 			Assert.Equal(GlobalTime.Min.ToString("s"), GlobalTime.GetGlobalTimeString(DateTime.MinValue));

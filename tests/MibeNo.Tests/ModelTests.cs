@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using MibeNo.Foundation;
 using MibeNo.Framework;
@@ -108,7 +109,7 @@ namespace MibeNo.Tests
 				Assert.Equal(23456, model.Settings.DefaultRemotePort);
 				Assert.Equal(FirstResponseSettings.RequiresVersion, model.Settings.Version);
 				Assert.Equal("23456", model.Variables["port"]);
-				Assert.Equal(6, model.Settings.UiStyle.FlagStyleSet.Count);
+				Assert.Equal(7, model.Settings.UiStyle.FlagStyleSet.Count);
 			}
 		}
 
@@ -121,7 +122,7 @@ namespace MibeNo.Tests
 				prompt.Passwords = new string[] { "wrong", "secret" };
 				model.CredentialsUI = prompt;
 				HostAudit audit = model.QueueDefaultHostAudit(model.AddHost("127.0.0.1"));
-				Assert.Equal(2, prompt.Asked);
+				Assert.Equal(0, prompt.Asked);
 				Assert.True(model.AllAuditCommands.Contains(audit.Command));
 
 				audit.Command.Start(false);
@@ -132,21 +133,6 @@ namespace MibeNo.Tests
 				HostAudit stored = model.HostAuditStore.GetHostAudit("127.0.0.1", audit.TimeStamp);
 				Assert.True(stored.HasSystemInfo && stored.HasProcesses && stored.HasPorts);
 				Assert.Equal(2, prompt.Asked);
-
-				// A listed file downloaded from its host, as the files viewer does it.
-				string remote = Path.Combine(dataDir, "remote.txt"), local = Path.Combine(dataDir, "copy.txt");
-				File.WriteAllText(remote, "remote data");
-				HostAuditCommand download = model.GetDefaultHostAuditCommand(audit.Host);
-				download.Variables["remotepath"] = remote;
-				download.Variables["compression"] = string.Empty;
-				download.HostAudit = audit;
-				download.Commands.Clear();
-				WebClientDownloadFileCommand file = new WebClientDownloadAndHashFileCommand("Download",
-					"{scheme}://{host}:{port}/download.xml{compression}?path={remotepath}", local + "{compression}");
-				file.Variables = download.Variables;
-				download.Commands.Add(file);
-				download.Start(false);
-				Assert.Equal("remote data", File.ReadAllText(local));
 			}
 		}
 
@@ -158,8 +144,34 @@ namespace MibeNo.Tests
 				Prompt prompt = new Prompt();
 				prompt.Passwords = new string[0];
 				model.CredentialsUI = prompt;
-				Assert.Throws<WebException>(() => model.QueueDefaultHostAudit(model.AddHost("localhost")));
+				HostAudit audit = model.QueueDefaultHostAudit(model.AddHost("localhost"));
+				Assert.Throws<WebException>(() => audit.Command.Start(false));
 				Assert.Equal(0, prompt.Asked);
+			}
+		}
+
+		[Fact]
+		public void DefaultAuditAsksTheAgentOnlyWhenItRuns()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
+			probe.Stop();
+			using (FirstResponseModel model = NewModel(port))
+			{
+				HostAudit audit = model.QueueDefaultHostAudit(model.AddHost("127.0.0.1"));
+				Assert.Throws<WebException>(() => audit.Command.Start(false));
+				Assert.True(audit.Command.IsFailed);
+			}
+		}
+
+		[Fact]
+		public void AHostWithoutANameIsRefused()
+		{
+			using (FirstResponseModel model = new FirstResponseModel(dataDir))
+			{
+				Assert.Throws<ApplicationException>(() => model.AddHost(null));
+				Assert.Empty(model.AllHosts);
 			}
 		}
 

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using MibeNo.Foundation;
 using MibeNo.UI;
 using Xunit;
@@ -20,19 +21,19 @@ namespace MibeNo.Tests
 			if (Directory.Exists(dataDir)) Directory.Delete(dataDir, true);
 		}
 
-		private AuditDataViewer Open(FirstResponseModel model, HostAudit audit)
+		private AuditDataViewer Open(FirstResponseModel model, HostAudit audit, string auditor = "w32processes")
 		{
 			IAuditDataViewer[] viewers = new FirstResponseUIBuilder(PlatformDefinition.Win32).GetAuditDataViewers(model);
-			AuditDataViewer viewer = (AuditDataViewer) Array.Find(viewers, v => v.AuditorDefinition.AuditorName == "w32processes");
+			AuditDataViewer viewer = (AuditDataViewer) Array.Find(viewers, v => v.AuditorDefinition.AuditorName == auditor);
 			viewer.LoadDataOnWorkerThread = false;
 			System.Windows.Forms.Form form = new System.Windows.Forms.Form();
 			viewer.Dock = System.Windows.Forms.DockStyle.Fill;
 			form.Controls.Add(viewer);
 			form.Show();
-			LoadAuditDataCommand load = new LoadAuditDataCommand("load", "Loading processes");
+			LoadAuditDataCommand load = new LoadAuditDataCommand("load", "Loading " + auditor);
 			load.Model = model;
 			load.HostAudit = audit;
-			load.AuditDataPath = ((FileHostAuditResult) audit.Results["w32processes"]).Path;
+			load.AuditDataPath = ((FileHostAuditResult) audit.Results[auditor]).Path;
 			viewer.SelectedObject = load;
 			viewer.RefreshData(true);
 			return viewer;
@@ -88,6 +89,52 @@ namespace MibeNo.Tests
 				DataRow[] rows = again.Table.Select("Flag = 3");
 				Assert.Single(rows);
 				Assert.Equal("look here", rows[0]["Note"]);
+			}
+		}
+
+		[Fact]
+		public void DownloadFileSavesTheCompressedFileUnderTheChosenName()
+		{
+			string remote = Path.Combine(dataDir, "remote"), output = Path.Combine(dataDir, "output"), saved = Path.Combine(dataDir, "a.txt.gz");
+			Directory.CreateDirectory(remote);
+			File.WriteAllText(Path.Combine(remote, "a.txt"), "remote data");
+			CommandLineAuditController local = new CommandLineAuditController();
+			local.AuditorManager = new AuditorManager(Agent.GetAuditorManagerSettings());
+			local.Start(new Arguments(new string[] { "-o:" + output, "-a:w32files", "-fp:" + remote, "-fn:a.txt", "-h:127.0.0.1" }));
+			int port;
+			using (WebServerAuditController agent = DaemonTests.StartAgent(Path.Combine(dataDir, "users.xml"), null, out port, "-noauth"))
+			using (FirstResponseModel model = new FirstResponseModel(dataDir))
+			{
+				model.Settings.DefaultRemotePort = port;
+				model.UpdateRuntimeVariables(model.Variables);
+				IImportableData importer = (IImportableData) model.HostAuditStore;
+				importer.ImportData(output, importer.ImportableDataFiles[0]);
+				model.RefreshData(true);
+				AuditDataViewer viewer = Open(model, model.AllHosts["127.0.0.1"].Audits[0], "w32files");
+				viewer.Filter("a.txt");
+				System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+				viewer.StatusChanged += delegate { done.Set(); };
+
+				// The save dialog as the user leaves it (the compressed choice, its suggested name), in our folder.
+				Timer answer = new Timer();
+				answer.Tick += delegate
+				{
+					answer.Stop();
+					Form dialog = Application.OpenForms[Application.OpenForms.Count - 1];
+					foreach (Control c in dialog.Controls)
+					{
+						if (c.Text == "a.txt.gz") c.Text = saved;
+					}
+					dialog.AcceptButton.PerformClick();
+				};
+				answer.Start();
+				((MenuItem) typeof(FileAuditDataViewer).GetField("downloadFileMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer)).PerformClick();
+
+				Assert.True(done.WaitOne(10000));
+				using (StreamReader text = new StreamReader(new System.IO.Compression.GZipStream(File.OpenRead(saved), System.IO.Compression.CompressionMode.Decompress)))
+				{
+					Assert.Equal("remote data", text.ReadToEnd());
+				}
 			}
 		}
 

@@ -194,8 +194,15 @@ namespace MibeNo.Foundation
 			}
 		}
 
+		/// <summary>
+		/// Adds the host to the store; a missing or blank name is refused with an ApplicationException.
+		/// </summary>
 		public Host AddHost(string hostName)
 		{
+			if (string.IsNullOrWhiteSpace(hostName))
+			{
+				throw new ApplicationException("Enter the host's name or address.");
+			}
 			Host host = store.AddHost(hostName);
 			allHosts.Remove(hostName);
 			allHosts.Add(host);
@@ -238,26 +245,48 @@ namespace MibeNo.Foundation
 		#region Audit commands
 
 		/// <summary>
-		/// An audit of the host with a download for each auditor that the host's agent lists.
+		/// An audit of the host with a download for each auditor that the host's agent lists. The
+		/// agent is not asked here: the list of its auditors is the command's first command.
 		/// </summary>
 		public HostAuditCommand GetDefaultHostAuditCommand(Host host)
 		{
-			HostAuditCommand command = NewHostAuditCommand(host);
+			HostAuditCommand command = NewHostAuditCommand(new DefaultHostAuditCommand(host));
 			DeserializeXmlDataScriptCommand list = new DeserializeXmlDataScriptCommand(
 				"Getting the auditors of " + host.HostName, "{scheme}://{host}:{port}/auditors", typeof(AuditorInfoList));
 			list.HttpClient = command.HttpClient;
 			list.Variables = command.Variables;
-			HostAuditScriptBuilder builder = new HostAuditScriptBuilder();
-			builder.Auditors = ((AuditorInfoList) list.Run(command.Variables)).AuditorInfos;
-			builder.Build(command);
+			command.Commands.Add(list);
 			return command;
 		}
 
-		private HostAuditCommand NewHostAuditCommand(Host host)
+		/// <summary>
+		/// As it runs (on its worker thread), asks the agent for its auditors through its first
+		/// command and puts a download of each in that command's place.
+		/// </summary>
+		private class DefaultHostAuditCommand : HostAuditCommand
 		{
-			HostAuditCommand command = new HostAuditCommand(host);
+			public DefaultHostAuditCommand(Host host) : base(host)
+			{
+			}
+
+			protected override void BeforeExecute()
+			{
+				DeserializeXmlDataScriptCommand list = Commands.Count > 0 ? Commands[0] as DeserializeXmlDataScriptCommand : null;
+				if (list != null)
+				{
+					HostAuditScriptBuilder builder = new HostAuditScriptBuilder();
+					builder.Auditors = ((AuditorInfoList) list.Run(Variables)).AuditorInfos;
+					Commands.RemoveAt(0);
+					builder.Build(this);
+				}
+				base.BeforeExecute();
+			}
+		}
+
+		private HostAuditCommand NewHostAuditCommand(HostAuditCommand command)
+		{
 			command.Variables = new RuntimeVariables(variables);
-			command.Variables["host"] = host.HostName;
+			command.Variables["host"] = command.Name;
 			command.ThreadPool = threadPool;
 			HttpClient client = new HttpClient(new WebClient());
 			client.WebClient.Credentials = credentials;
@@ -273,7 +302,7 @@ namespace MibeNo.Foundation
 
 		public HostAudit QueueCustomHostAudit(Host host, CustomScript customScript)
 		{
-			HostAuditCommand command = NewHostAuditCommand(host);
+			HostAuditCommand command = NewHostAuditCommand(new HostAuditCommand(host));
 			command.DisplayName = customScript.DisplayName ?? customScript.Name;
 			CustomHostAuditScriptBuilder builder = new CustomHostAuditScriptBuilder();
 			builder.CustomScript = customScript;
