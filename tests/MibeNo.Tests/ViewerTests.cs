@@ -109,7 +109,6 @@ namespace MibeNo.Tests
 		}
 
 		[Fact]
-<<<<<<< HEAD
 		public void GridShowsTheViewsRowsAfterASwitchToASmallerAuditAndAFilter()
 		{
 			string output = Path.Combine(dataDir, "output");
@@ -147,7 +146,10 @@ namespace MibeNo.Tests
 				viewer.Filter((string) view[all - 1]["name"]);
 				Assert.True(view.Count < all);
 				Assert.Equal(view.Count, Shown(viewer));
-=======
+			}
+		}
+
+		[Fact]
 		public void DownloadFileSavesTheCompressedFileUnderTheChosenName()
 		{
 			string remote = Path.Combine(dataDir, "remote"), output = Path.Combine(dataDir, "output"), saved = Path.Combine(dataDir, "a.txt.gz");
@@ -190,7 +192,6 @@ namespace MibeNo.Tests
 				{
 					Assert.Equal("remote data", text.ReadToEnd());
 				}
->>>>>>> issue14
 			}
 		}
 
