@@ -115,7 +115,7 @@ namespace MibeNo.UI
             //
             // nameLabel
             //
-            this.nameLabel.Location = new System.Drawing.Point(-3, 0);
+            this.nameLabel.Location = new System.Drawing.Point(0, 0);
             this.nameLabel.Name = "nameLabel";
             this.nameLabel.Size = new System.Drawing.Size(96, 23);
             this.nameLabel.TabIndex = 5;
@@ -144,7 +144,7 @@ namespace MibeNo.UI
             //
             // passwordLabel
             //
-            this.passwordLabel.Location = new System.Drawing.Point(-3, 0);
+            this.passwordLabel.Location = new System.Drawing.Point(0, 0);
             this.passwordLabel.Name = "passwordLabel";
             this.passwordLabel.Size = new System.Drawing.Size(96, 23);
             this.passwordLabel.TabIndex = 6;

@@ -161,15 +161,18 @@ namespace TD.SandBar
 			list.Insert(Math.Min(index, list.Count), item);
 		}
 
-		/// <summary>Lays the ToolStrip items out anew: each item, led by a separator where it begins a group.</summary>
+		/// <summary>Lays the ToolStrip items out anew: each item, led by a separator where it begins a group.
+		/// The bar's layout waits till all are in: a layout amid Clear would leave a combo box off its bar.</summary>
 		internal void Sync()
 		{
+			if(Bar != null) Bar.SuspendLayout();
 			target.Clear();
 			for(int i = 0; i < list.Count; i++)
 			{
 				if(list[i].BeginGroup && i > 0) target.Add(list[i].Separator);
 				target.Add(list[i].Strip);
 			}
+			if(Bar != null) Bar.ResumeLayout();
 		}
 	}
 

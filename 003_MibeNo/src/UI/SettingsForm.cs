@@ -24,6 +24,9 @@ namespace MibeNo.UI
 			grid.Dock = DockStyle.Fill;
 			variablesViewer.Dock = DockStyle.Bottom;
 			variablesViewer.Height = 140;
+			variablesViewer.View = View.Details;
+			variablesViewer.Columns.Add("Variable", 140);
+			variablesViewer.Columns.Add("Value", 380);
 			FlowLayoutPanel buttons = new FlowLayoutPanel();
 			buttons.Dock = DockStyle.Bottom;
 			buttons.FlowDirection = FlowDirection.RightToLeft;

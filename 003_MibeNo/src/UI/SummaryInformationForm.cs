@@ -10,7 +10,7 @@ namespace MibeNo.UI
 {
 	/// <summary>
 	/// The flags set in the audits of the store: for each host and audit, how many items carry
-	/// each flag and how many notes there are.
+	/// each flag and how many notes hold text.
 	/// </summary>
 	public class SummaryInformationForm : Form
 	{
@@ -53,7 +53,7 @@ namespace MibeNo.UI
 							{
 								FlagAttributeItem flag = item as FlagAttributeItem;
 								if (flag != null && flag.FlagValue >= 1 && flag.FlagValue <= 6) counts[flag.FlagValue]++;
-								if (item is NoteAttributeItem) counts[7]++;
+								if (item is NoteAttributeItem note && !string.IsNullOrEmpty(note.Text)) counts[7]++;
 							}
 						}
 						ListViewItem row = list.Items.Add(host.HostName);
