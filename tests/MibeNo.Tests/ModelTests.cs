@@ -63,6 +63,21 @@ namespace MibeNo.Tests
 			return model;
 		}
 
+		/// <summary>Flag 3 on the audit's first processes, the first with a note, as the viewer stores them.</summary>
+		internal static AttributeStore FlagProcesses(FirstResponseModel model, HostAudit audit, int rows, out System.Data.DataTable table)
+		{
+			table = new System.Data.DataTable();
+			model.DataLoader.Load(table, ((FileHostAuditResult) audit.Results["w32processes"]).Path);
+			table.Columns.Add("Flag", typeof(int));
+			table.Columns.Add("Note", typeof(string));
+			table.AcceptChanges();
+			for (int i = 0; i < rows; i++) table.Rows[i]["Flag"] = 3;
+			table.Rows[0]["Note"] = "look here";
+			AttributeStore attributes = model.GetAttributeStoreForHostAuditDir(model.GetHostAuditDir(audit));
+			attributes.StoreAttributes("w32processes", table);
+			return attributes;
+		}
+
 		[Fact]
 		public void HostsAndAuditsStayInTheStoreAcrossModels()
 		{
@@ -191,16 +206,8 @@ namespace MibeNo.Tests
 				Assert.True(audit.HasProcesses && audit.HasSystemInfo);
 
 				string dir = model.GetHostAuditDir(audit);
-				System.Data.DataTable table = new System.Data.DataTable();
-				model.DataLoader.Load(table, ((FileHostAuditResult) audit.Results["w32processes"]).Path);
-				table.Columns.Add("Flag", typeof(int));
-				table.Columns.Add("Note", typeof(string));
-				table.AcceptChanges();
-				table.Rows[0]["Flag"] = 3;
-				table.Rows[0]["Note"] = "look here";
-				AttributeStore attributes = model.GetAttributeStoreForHostAuditDir(dir);
-				attributes.StoreAttributes("w32processes", table);
-				attributes.UpdateData(true);
+				System.Data.DataTable table;
+				FlagProcesses(model, audit, 1, out table).UpdateData(true);
 
 				model.BuildReport(model.Settings.ReportStyles[0], audit);
 				string report = File.ReadAllText(Path.Combine(dir, "report.htm"));

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -59,16 +58,7 @@ namespace MibeNo.Tests
 				importer.ImportData(output, importer.ImportableDataFiles[0]);
 				model.RefreshData(true);
 				HostAudit audit = model.AllHosts["summed"].Audits[0];
-				DataTable table = new DataTable();
-				model.DataLoader.Load(table, ((FileHostAuditResult) audit.Results["w32processes"]).Path);
-				table.Columns.Add("Flag", typeof(int));
-				table.Columns.Add("Note", typeof(string));
-				table.AcceptChanges();
-				table.Rows[0]["Flag"] = 3;
-				table.Rows[0]["Note"] = "look here";
-				table.Rows[1]["Flag"] = 3;
-				AttributeStore attributes = model.GetAttributeStoreForHostAuditDir(model.GetHostAuditDir(audit));
-				attributes.StoreAttributes("w32processes", table);
+				AttributeStore attributes = ModelTests.FlagProcesses(model, audit, 2, out _);
 				// Section notes, as the viewers keep them: one left empty, one written.
 				((NoteAttributeItem) attributes.FindOrAddAttribute("w32processes", new NoteAttributeItem())).Text = "";
 				((NoteAttributeItem) attributes.FindOrAddAttribute("w32system", new NoteAttributeItem())).Text = "checked";
