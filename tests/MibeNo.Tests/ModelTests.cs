@@ -63,6 +63,21 @@ namespace MibeNo.Tests
 			return model;
 		}
 
+		/// <summary>Runs the agent's local audit (-o) into the output folder with the switches.</summary>
+		internal static void AuditLocally(string output, params string[] switches)
+		{
+			CommandLineAuditController local = new CommandLineAuditController();
+			local.AuditorManager = new AuditorManager(Agent.GetAuditorManagerSettings());
+			local.Start(new Arguments(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Prepend(switches, "-o:" + output))));
+		}
+
+		/// <summary>Imports an agent's output folder into the model's store, as File > Import does.</summary>
+		internal static void Import(FirstResponseModel model, string output)
+		{
+			IImportableData importer = (IImportableData) model.HostAuditStore;
+			importer.ImportData(output, importer.ImportableDataFiles[0]);
+		}
+
 		/// <summary>Flag 3 on the audit's first processes, the first with a note, as the viewer stores them.</summary>
 		internal static AttributeStore FlagProcesses(FirstResponseModel model, HostAudit audit, int rows, out System.Data.DataTable table)
 		{
@@ -194,9 +209,7 @@ namespace MibeNo.Tests
 		public void ImportMakesAnAuditOfTheAgentOutputsHostAndBuildsItsReport()
 		{
 			string output = Path.Combine(dataDir, "output");
-			CommandLineAuditController local = new CommandLineAuditController();
-			local.AuditorManager = new AuditorManager(Agent.GetAuditorManagerSettings());
-			local.Start(new Arguments(new string[] { "-o:" + output, "-a:w32processes", "-h:imported" }));
+			AuditLocally(output, "-a:w32processes", "-h:imported");
 			using (FirstResponseModel model = new FirstResponseModel(dataDir))
 			{
 				IImportableData importer = (IImportableData) model.HostAuditStore;

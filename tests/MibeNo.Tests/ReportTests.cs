@@ -49,13 +49,10 @@ namespace MibeNo.Tests
 			string config = Path.Combine(dataDir, "config");
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
 			string output = Path.Combine(dataDir, "output");
-			CommandLineAuditController local = new CommandLineAuditController();
-			local.AuditorManager = new AuditorManager(Agent.GetAuditorManagerSettings());
-			local.Start(new Arguments(new string[] { "-o:" + output, "-a:w32processes", "-h:summed" }));
+			ModelTests.AuditLocally(output, "-a:w32processes", "-h:summed");
 			using (FirstResponseModel model = new FirstResponseModel(Path.Combine(config, "MibeNo")))
 			{
-				IImportableData importer = (IImportableData) model.HostAuditStore;
-				importer.ImportData(output, importer.ImportableDataFiles[0]);
+				ModelTests.Import(model, output);
 				model.RefreshData(true);
 				HostAudit audit = model.AllHosts["summed"].Audits[0];
 				AttributeStore attributes = ModelTests.FlagProcesses(model, audit, 2, out _);

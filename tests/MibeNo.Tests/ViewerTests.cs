@@ -64,13 +64,10 @@ namespace MibeNo.Tests
 		public void FlagsNotesFindAndExportOfAnImportedAudit()
 		{
 			string output = Path.Combine(dataDir, "output");
-			CommandLineAuditController local = new CommandLineAuditController();
-			local.AuditorManager = new AuditorManager(Agent.GetAuditorManagerSettings());
-			local.Start(new Arguments(new string[] { "-o:" + output, "-a:w32processes", "-h:viewed" }));
+			ModelTests.AuditLocally(output, "-a:w32processes", "-h:viewed");
 			using (FirstResponseModel model = new FirstResponseModel(dataDir))
 			{
-				IImportableData importer = (IImportableData) model.HostAuditStore;
-				importer.ImportData(output, importer.ImportableDataFiles[0]);
+				ModelTests.Import(model, output);
 				model.RefreshData(true);
 				HostAudit audit = model.AllHosts["viewed"].Audits[0];
 
@@ -112,9 +109,7 @@ namespace MibeNo.Tests
 		public void GridShowsTheViewsRowsAfterASwitchToASmallerAuditAndAFilter()
 		{
 			string output = Path.Combine(dataDir, "output");
-			CommandLineAuditController local = new CommandLineAuditController();
-			local.AuditorManager = new AuditorManager(Agent.GetAuditorManagerSettings());
-			local.Start(new Arguments(new string[] { "-o:" + output, "-a:w32processes", "-h:big", "-e:.xml" }));
+			ModelTests.AuditLocally(output, "-a:w32processes", "-h:big", "-e:.xml");
 			string big = Directory.GetDirectories(Path.Combine(output, "big"))[0];
 			string small = Path.Combine(output, "small", Path.GetFileName(big));
 			Directory.CreateDirectory(small);
@@ -123,8 +118,7 @@ namespace MibeNo.Tests
 			processes.Save(Path.Combine(small, "w32processes.xml"));
 			using (FirstResponseModel model = new FirstResponseModel(dataDir))
 			{
-				IImportableData importer = (IImportableData) model.HostAuditStore;
-				importer.ImportData(output, importer.ImportableDataFiles[0]);
+				ModelTests.Import(model, output);
 				model.RefreshData(true);
 				AuditDataViewer viewer = Open(model, model.AllHosts["big"].Audits[0]);
 				DataView view = View(viewer);
@@ -155,17 +149,14 @@ namespace MibeNo.Tests
 			string remote = Path.Combine(dataDir, "remote"), output = Path.Combine(dataDir, "output"), saved = Path.Combine(dataDir, "a.txt.gz");
 			Directory.CreateDirectory(remote);
 			File.WriteAllText(Path.Combine(remote, "a.txt"), "remote data");
-			CommandLineAuditController local = new CommandLineAuditController();
-			local.AuditorManager = new AuditorManager(Agent.GetAuditorManagerSettings());
-			local.Start(new Arguments(new string[] { "-o:" + output, "-a:w32files", "-fp:" + remote, "-fn:a.txt", "-h:127.0.0.1" }));
+			ModelTests.AuditLocally(output, "-a:w32files", "-fp:" + remote, "-fn:a.txt", "-h:127.0.0.1");
 			int port;
 			using (WebServerAuditController agent = DaemonTests.StartAgent(Path.Combine(dataDir, "users.xml"), null, out port, "-noauth"))
 			using (FirstResponseModel model = new FirstResponseModel(dataDir))
 			{
 				model.Settings.DefaultRemotePort = port;
 				model.UpdateRuntimeVariables(model.Variables);
-				IImportableData importer = (IImportableData) model.HostAuditStore;
-				importer.ImportData(output, importer.ImportableDataFiles[0]);
+				ModelTests.Import(model, output);
 				model.RefreshData(true);
 				AuditDataViewer viewer = Open(model, model.AllHosts["127.0.0.1"].Audits[0], "w32files");
 				viewer.Filter("a.txt");
