@@ -196,6 +196,25 @@ namespace MibeNo.Tests
 		}
 
 		[Fact]
+		public void AnAuditWaitingForThePoolShowsNoElapsedTime()
+		{
+			// An agent that takes the connection and never answers keeps the pool's one thread busy.
+			TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+			silent.Start();
+			using (FirstResponseModel model = NewModel(((IPEndPoint) silent.LocalEndpoint).Port))
+			{
+				Host host = model.AddHost("127.0.0.1");
+				HostAudit first = model.QueueDefaultHostAudit(host), waiting = model.QueueDefaultHostAudit(host);
+				first.Command.Start();
+				waiting.Command.Start();
+				Assert.Equal(TimeSpan.Zero, waiting.Command.Elapsed);
+				silent.Stop();
+				Assert.True(SpinWait.SpinUntil(() => waiting.Command.IsFailed, 30000));
+				Assert.InRange(waiting.Command.Elapsed, TimeSpan.Zero, TimeSpan.FromMinutes(1));
+			}
+		}
+
+		[Fact]
 		public void AHostWithoutANameIsRefused()
 		{
 			using (FirstResponseModel model = new FirstResponseModel(dataDir))

@@ -20,7 +20,7 @@ namespace MibeNo.Foundation
 
 		/// <summary>
 		/// MinValue and MaxValue mark "not started" and "not stopped". Elapsed checks the flags
-		/// instead, and so never subtracts these sentinels.
+		/// and the start time, and so never subtracts these sentinels.
 		/// </summary>
 		private DateTime timeStarted = DateTime.MinValue;
 		[ReadOnly(true)]
@@ -98,13 +98,17 @@ namespace MibeNo.Foundation
 
 		/// <summary>
 		/// Stopped timers give a fixed span. Running timers give the span up to now. Timers that
-		/// were never started give zero.
+		/// were never started give zero, even when marked active before they start.
 		/// </summary>
 		public virtual TimeSpan Elapsed
 		{
 			get
 			{
-				if (IsStopped)
+				if (timeStarted == DateTime.MinValue)
+				{
+					return TimeSpan.Zero;
+				}
+				else if (IsStopped)
 				{
 					return timeStopped - timeStarted;
 				}
