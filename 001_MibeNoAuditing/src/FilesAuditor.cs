@@ -164,6 +164,10 @@ namespace MibeNo.Auditing
             this.hash = parameters["hash"];
             this.ads = parameters["ads"] == "1";
             this.stream = parameters["stream"];
+            if (parameters["maxstream"] != null)
+            {
+                this.maxStreamBytes = long.Parse(parameters["maxstream"]);
+            }
             if (parameters["env"] != null)
             {
                 this.expandEnv = !(parameters["env"] == "0");
