@@ -273,7 +273,17 @@ namespace MibeNo.Auditing
                         log.Warn("Extended UDP GetProcessById", getPathError);
                     }
 
-                    this.WritePort(table[i].ProcessName,
+                    var processName = string.Empty;
+                    try
+                    {
+                        processName = Convert.ToString(table[i].ProcessName);
+                    }
+                    catch (Exception pnf)
+                    {
+                        log.Warn("ProcessName unavailable", pnf);
+                    }
+
+                    this.WritePort(processName,
                             Convert.ToString(table[i].dwProcessId),
                             Convert.ToString(table[i].Local.Address),
                             Convert.ToString(table[i].Local.Port),
