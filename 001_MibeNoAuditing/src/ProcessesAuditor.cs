@@ -113,7 +113,7 @@ namespace MibeNo.Auditing
 							name,
 							arguments,
 							startTime,
-							( currentProc.TotalProcessorTime.Ticks / 10000000 ).ToString(),
+							( currentProc.PrivilegedProcessorTime.Ticks / 10000000 ).ToString(),
 							( currentProc.UserProcessorTime.Ticks / 10000000 ).ToString(),
 							( ( DateTime.Now.Ticks - currentProc.StartTime.Ticks ) / 10000000 ).ToString(),
 							writer );
