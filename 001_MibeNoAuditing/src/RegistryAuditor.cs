@@ -122,11 +122,15 @@ namespace MibeNo.Auditing
 					this.keys = Foundation.CollectionUtils.ToStringArray ( 
 						Foundation.CollectionUtils.Split ( parameters[ "keys" ], ";", ";;" ) );
 				}
+				else
+					this.keys = new string[] { "HKEY_CURRENT_USER", "HKEY_LOCAL_MACHINE" };
 				if ( parameters[ "subkeys" ] != null )
 				{
 					// Any value other than "0" turns recursion on, so "false" still recurses.
 					this.recurse = ( parameters[ "subkeys" ] != "0" );
 				}
+				else
+					this.recurse = true;
 				
 				InitHives();
 
