@@ -92,6 +92,25 @@ namespace MibeNo.Auditing
 			return retVal;
 		}
 
+		private static string GetUptime()
+		{
+			try
+			{
+				using ( ManagementClass osClass = new ManagementClass ( "Win32_OperatingSystem" ) )
+				{
+					foreach ( ManagementObject osObject in osClass.GetInstances() )
+					{
+						DateTime boot = ManagementDateTimeConverter.ToDateTime ( ( string ) osObject[ "LastBootUpTime" ] );
+						return ( ( long ) ( DateTime.Now - boot ).TotalSeconds ).ToString();
+					}
+				}
+			}
+			catch ( Exception )
+			{
+			}
+			return ( ( uint ) Environment.TickCount / 1000 ).ToString();
+		}
+
 		#region Writers
 		/// <summary>
 		/// Collects the system information specific to Win32.
@@ -159,7 +178,7 @@ namespace MibeNo.Auditing
 					Environment.SystemDirectory, 
 					Environment.MachineName, 
 					Environment.WorkingSet.ToString(), 
-					( Environment.TickCount / 1000 ).ToString(), 
+					GetUptime(), 
 					Environment.OSVersion.ToString(), 
 					Dns.GetHostName(), 
 					Framework.GlobalTime.GetGlobalTimeString( DateTime.Now ),
@@ -186,9 +205,9 @@ namespace MibeNo.Auditing
 			}
 			finally
 			{
-				// The container is closed only from element content. A failure before or during
+				// The container is closed only once its start tag is written. A failure before
 				// StartContainer therefore does not raise a second exception here.
-				if ( writer.WriteState == WriteState.Content )
+				if ( writer.WriteState == WriteState.Content || writer.WriteState == WriteState.Element )
 					EndContainer ( writer );
 			}
 		}
