@@ -49,7 +49,7 @@ namespace Lanreria.ExtendedDataGrid
 			// fields, so the saving comes only from reusing the cached assembly.
 			object tmpObj= Activator.CreateInstance(t);
 			MethodInfo mi = t.GetMethod("GetValue");
-			return mi.Invoke(tmpObj , new object[]{item}).ToString();
+			return Convert.ToString(mi.Invoke(tmpObj , new object[]{item}));
 		}
 
 		/// <summary>
