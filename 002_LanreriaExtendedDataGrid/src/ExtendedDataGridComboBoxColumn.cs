@@ -124,7 +124,7 @@ namespace Lanreria.ExtendedDataGrid
 
 		protected override void Edit(CurrencyManager Source, int Rownum, Rectangle Bounds, bool ReadOnly, string InstantText, bool CellIsVisible) 
 		{
-			if (this.ReadOnly)
+			if (this.ReadOnly || ReadOnly)
 				this.Combo.Enabled = false;
 			else
 				this.Combo.Enabled = true;
@@ -154,11 +154,11 @@ namespace Lanreria.ExtendedDataGrid
 				this.Combo.Visible = false;
 			}
 			
-			// With a DisplayMember, the cell text is matched against the values; otherwise it is
-			// matched against the items themselves.
-			if (this.Combo.DisplayMember != string.Empty) 
+			// With a ValueMember, the cell value is matched against the values; otherwise the cell
+			// text is matched against the items themselves.
+			if (this.Combo.ValueMember != string.Empty) 
 			{
-				this.Combo.SelectedValue = this.GetText (GetColumnValueAtRow (Source, Rownum));
+				this.Combo.SelectedValue = GetColumnValueAtRow (Source, Rownum);
 			}
 			else 
 			{
@@ -211,7 +211,7 @@ namespace Lanreria.ExtendedDataGrid
 		
 		protected override int GetPreferredHeight(Graphics g, object Value) 
 		{
-			int index = 0;
+			int index = -1;
 			int lines = 0;
 			string val = this.GetText (Value);
 			
