@@ -58,8 +58,8 @@ namespace Lanreria.ExtendedDataGrid
 
 			if (LinkLabelText == string.Empty)
 			{
-				// A null cell value throws here, since ToString is called on it directly.
-				g.DrawString(GetColumnValueAtRow(source, rowNum).ToString(),
+				// A null cell value is drawn as an empty string.
+				g.DrawString(Convert.ToString(GetColumnValueAtRow(source, rowNum)),
 					fnt,
 					text_brush,
 					bounds.X,
