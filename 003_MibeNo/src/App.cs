@@ -81,6 +81,9 @@ namespace MibeNo
                                     model.Dispose();
                                 return;
                             }
+                            if(model != null)
+                                model.Dispose();
+                            model = null;
                         }
                     }
                     
