@@ -17,6 +17,7 @@ namespace MibeNo
 
         private AuditorManager auditorManager;
         private AutoResetEvent auditorDone = new AutoResetEvent(false);
+        private int remainingAuditors = 0;
         private Foundation.LongRunningThreadPool threadPool;
 
         private static readonly string defaultAuditorList =
@@ -164,6 +165,7 @@ namespace MibeNo
             }
 
             Console.WriteLine("{0} done.", auditor.AuditorInfo.AuditorName);
+            Interlocked.Decrement(ref remainingAuditors);
             auditorDone.Set();
         }
 
@@ -186,9 +188,16 @@ namespace MibeNo
                 Framework.IAuditor auditor = (Framework.IAuditor)
                    auditorManager.Auditors[an];
 
+                if (auditor == null)
+                {
+                    log.InfoFormat("Unknown auditor {0}", an);
+                    continue;
+                }
+
                 if (multithread)
                 {
                     log.InfoFormat("Starting {0} thread", auditor.AuditorInfo.AuditorName);
+                    Interlocked.Increment(ref remainingAuditors);
                     threadPool.QueueUserWorkItem
                         (new WaitCallback(AuditProc), auditor);
                 }
@@ -215,7 +224,7 @@ namespace MibeNo
                         log.InfoFormat("Pending ({0}): {1}", pending, Foundation.CollectionUtils.Join(threadPool.WorkItems, ", "));
                     }
 
-                    if (active < 1 && pending < 1)
+                    if ((active < 1 && pending < 1) || Thread.VolatileRead(ref remainingAuditors) <= 0)
                     {
                         break;
                     }
