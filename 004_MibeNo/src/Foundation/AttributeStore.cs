@@ -125,9 +125,12 @@ namespace MibeNo.Foundation {
 
 		public static void ClearAttributeContainer(AttributePackage package, String container) {
 			log.DebugFormat("++++++++++++++++++++++++++++++++++++++\nClearing container \"{0}\"", container);
-			foreach (string entityId in package.Attributes.Keys) {
+			foreach (string entityId in new ArrayList(package.Attributes.Keys)) {
 				log.DebugFormat("Checking attribute collection \"{0}\"", entityId);
 				AttributeItemCollection coll = package.Attributes[entityId];
+				if (coll == null) {
+					continue;
+				}
 				ArrayList toRemove = new ArrayList();
 				// Removals are queued and applied after the scan, because removing from a
 				// collection while enumerating it throws.
@@ -226,7 +229,7 @@ namespace MibeNo.Foundation {
 			}
 			// Only added or modified rows are saved; unchanged rows keep whatever attributes the
 			// package already holds.
-			DataTable dt = items.GetChanges();
+			DataTable dt = items.GetChanges(DataRowState.Added | DataRowState.Modified);
 			if (dt == null) {
 				// Nothing to save.
 				return;
