@@ -254,6 +254,7 @@ namespace MibeNo.Foundation
             if (reload)
             {
                 // Open or create our primary private certificate...
+                privateCertFilePath = PathUtils.MakeAbsoluteToExecutingAssembly(privateCertFilePath);
                 if (!File.Exists(PrivateCertFilePath))
                 {
                     // ...if we don't have one we need to create it
@@ -301,6 +302,7 @@ namespace MibeNo.Foundation
                     throw new ApplicationException("Failed to open private key with a valid password.");
                 }
                 // Open or create our public cert store...
+                publicCertFilePath = PathUtils.MakeAbsoluteToExecutingAssembly(publicCertFilePath);
                 if (File.Exists(PublicCertFilePath))
                 {
                     publicStore = CertificateStore.CreateFromCerFile(PublicCertFilePath);
