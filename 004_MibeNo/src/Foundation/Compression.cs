@@ -39,9 +39,9 @@ namespace MibeNo.Foundation
 				FileInfo fi = new FileInfo(path);
 				
 				Stream fileStream = null;
-				// Files at or above the threshold are read fully into memory in PreloadBlockSize
-				// chunks.
-				if(fi.Length >= PreloadGreaterThanSize)
+				// Files at or above the threshold, and small enough for a MemoryStream, are read fully
+				// into memory in PreloadBlockSize chunks.
+				if(fi.Length >= PreloadGreaterThanSize && fi.Length <= int.MaxValue)
 				{
 					MemoryStream preloadStream = new MemoryStream((int)fi.Length);
 					using (Stream fis = fi.OpenRead())
@@ -174,6 +174,7 @@ namespace MibeNo.Foundation
 					}
 					else
 					{
+						Directory.CreateDirectory(fullDirPath);
 						// File.Create replaces any existing file of that name.
 						using (FileStream streamWriter = File.Create(fullPath))
 						{
