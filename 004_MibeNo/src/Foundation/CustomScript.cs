@@ -141,6 +141,9 @@ namespace MibeNo.Foundation
         get { return this.parameters; }
         set { this.parameters = value; }
       }
+
+      private string baseUrlFormat;
+      private string builtUrlFormat;
       
       private string auditor;
       [XmlAttribute("auditor")]
@@ -166,9 +169,10 @@ namespace MibeNo.Foundation
             parms.Add(String.Format("{0}={1}", parameter.Name, parameter.Value));
           }
           
-          // UrlFormat is appended to, not reset, so running the same instance twice appends the
-          // parameters a second time.
-          UrlFormat += CollectionUtils.Join(parms, "&");
+          // The parameters are appended to the UrlFormat as it was before the last append, so
+          // running the same instance twice does not repeat them.
+          if (UrlFormat != builtUrlFormat) baseUrlFormat = UrlFormat;
+          UrlFormat = builtUrlFormat = baseUrlFormat + CollectionUtils.Join(parms, "&");
         }
 
         base.BeforeExecute();
@@ -187,6 +191,9 @@ namespace MibeNo.Foundation
       {
         UrlFormat = DefaultUrlFormat;
       }
+
+      private string baseUrlFormat;
+      private string builtUrlFormat;
 
       private string []patterns;
       public string []Patterns
@@ -275,9 +282,10 @@ namespace MibeNo.Foundation
         if (Match != null)
           parms.Add(String.Format("match={0}", Match));
         
-        // Like Audit, this appends to UrlFormat on every call, so a reused instance accumulates
-        // duplicate parameters.
-        UrlFormat += CollectionUtils.Join(parms, "&");
+        // Like Audit, this appends to the UrlFormat as it was before the last append, so a reused
+        // instance does not accumulate duplicate parameters.
+        if (UrlFormat != builtUrlFormat) baseUrlFormat = UrlFormat;
+        UrlFormat = builtUrlFormat = baseUrlFormat + CollectionUtils.Join(parms, "&");
         
         base.BeforeExecute();
       }
@@ -293,6 +301,9 @@ namespace MibeNo.Foundation
       {
         Auditor = "w32fileagent";
       }
+
+      private Parameter cmdParameter = new Parameter("cmd", "run");
+      private Parameter queueParameter = new Parameter("queue", null);
 
       private string queueName;
       [XmlAttribute("queue")]
@@ -313,10 +324,10 @@ namespace MibeNo.Foundation
         {
           Parameters = new ParameterCollection();
         }
-        // Added to Parameters each time BeforeExecute runs, so repeated execution duplicates cmd
-        // and queue.
-        Parameters.Add(new Parameter("cmd", "run"));
-        Parameters.Add(new Parameter("queue", QueueName));
+        // Added to Parameters only once, so repeated execution does not duplicate cmd and queue.
+        queueParameter.Value = QueueName;
+        if (!Parameters.Contains(cmdParameter)) Parameters.Add(cmdParameter);
+        if (!Parameters.Contains(queueParameter)) Parameters.Add(queueParameter);
 
         base.BeforeExecute();
       }
@@ -343,8 +354,7 @@ namespace MibeNo.Foundation
 
       protected override void BeforeExecute()
       {
-        // Reset from the default on every run, so unlike the other commands repeated execution
-        // does not grow the URL.
+        // Reset from the default on every run, so repeated execution does not grow the URL.
         UrlFormat = DefaultUrlFormat;
         if (QueueName != null)
         {
