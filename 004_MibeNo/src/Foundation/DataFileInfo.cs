@@ -60,9 +60,9 @@ namespace MibeNo.Foundation {
 
 
 		public override bool Equals(object obj) {
-			// Equality compares the display name to the other object itself, so only a string with
-			// the same text compares equal; a null display name throws.
-			return displayName.Equals(obj);
+			// Equality compares the display name to the display name of the other DataFileInfo.
+			DataFileInfo other = obj as DataFileInfo;
+			return other != null && String.Equals(displayName, other.displayName);
 		}
 
 		public override int GetHashCode() {
