@@ -74,7 +74,7 @@ namespace MibeNo.Foundation
 
 			ListDictionary requestAttributes = new ListDictionary();
 
-			string[] splitValues = authorization.Split(new char[] {','});
+			string[] splitValues = SplitOutsideQuotes(authorization);
 			foreach(string keyValuePair1 in splitValues)
 			{
 				// Splitting on the first '=' only keeps '=' characters inside values, such as a
@@ -178,6 +178,30 @@ namespace MibeNo.Foundation
 
 			// Any existing WWW-Authenticate value is replaced, not appended.
 			headers["WWW-Authenticate"] = buff.ToString();
+		}
+
+		/// <summary>
+		/// Splits the value on commas that are not inside double quotes.
+		/// </summary>
+		private static string[] SplitOutsideQuotes(string value)
+		{
+			System.Collections.ArrayList parts = new System.Collections.ArrayList();
+			bool inQuotes = false;
+			int start = 0;
+			for (int i = 0; i < value.Length; i++)
+			{
+				if (value[i] == '\"')
+				{
+					inQuotes = !inQuotes;
+				}
+				else if (value[i] == ',' && !inQuotes)
+				{
+					parts.Add(value.Substring(start, i - start));
+					start = i + 1;
+				}
+			}
+			parts.Add(value.Substring(start));
+			return (string[])parts.ToArray(typeof(string));
 		}
 	}
 }
