@@ -35,7 +35,7 @@ namespace MibeNo.Foundation
     /// </summary>
     private int maxSimultaneousNetworkAudits = 1;
     [Description("The maximum number of audits which will execute simultaneously.  (Values greater than 1 are experimental.)  Requires restart.")]
-    [TypeConverter(typeof(System.Byte))]
+    [TypeConverter(typeof(ByteConverter))]
     public int MaxSimultaneousNetworkAudits
     {
       get { return maxSimultaneousNetworkAudits; }
