@@ -170,7 +170,14 @@ namespace MibeNo.Foundation.Net
 			{
 				while(true)
 				{
-					ServiceConnection();
+					try
+					{
+						ServiceConnection();
+					}
+					catch(IOException e)
+					{
+						log.Warn("Error while servicing a client connection", e);
+					}
 				}
 			}
 			catch(Exception e)
