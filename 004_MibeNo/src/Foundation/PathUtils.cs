@@ -39,6 +39,9 @@ namespace MibeNo.Foundation
 			//
 			while (extensionStart > filenameStart) {
 				filenameEnd = extensionStart;
+				if (extensionStart == 0) {
+					return path;
+				}
 				extensionStart = path.LastIndexOf( '.', extensionStart - 1 );
 
 				// if there is a leading dot, return the path as-is
@@ -88,6 +91,9 @@ namespace MibeNo.Foundation
 			while (extensionStart > filenameStart) {
 				filenameEnd = extensionStart;
 				// Example: "a.tar.gz" gives ".tar.gz"; "name" gives an empty string.
+				if (extensionStart == 0) {
+					return path;
+				}
 				extensionStart = path.LastIndexOf( '.', extensionStart - 1 );
 
 				// if there is a leading dot, return the path as-is
