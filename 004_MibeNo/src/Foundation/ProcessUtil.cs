@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Diagnostics;
+using System.Threading;
 
 using MibeNo.Framework;
 namespace MibeNo.Foundation
@@ -48,11 +49,15 @@ namespace MibeNo.Foundation
 				{
 					proc.StandardInput.WriteLine(input);
 					proc.StandardInput.Flush();
-					proc.StandardInput.Close();
 				}
+				proc.StandardInput.Close();
 				
+				string errorText = null;
+				Thread errThread = new Thread(delegate() { errorText = proc.StandardError.ReadToEnd(); });
+				errThread.Start();
 				string output = proc.StandardOutput.ReadToEnd();
-				errors = proc.StandardError.ReadToEnd();
+				errThread.Join();
+				errors = errorText;
 				
 				proc.WaitForExit();
 				exitCode = proc.ExitCode;
