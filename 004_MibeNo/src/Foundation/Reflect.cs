@@ -51,7 +51,10 @@ namespace MibeNo.Foundation
 				if (!propertyInfo.GetGetMethod().IsPublic) {
 					return false;
 				}
-				// Indexed properties throw here, since no index arguments are passed.
+				// Indexed properties need index arguments, so they are not state members.
+				if (propertyInfo.GetIndexParameters().Length > 0) {
+					return false;
+				}
 				value = propertyInfo.GetValue( declaringObject, null );
 				valueType = propertyInfo.PropertyType;
 				return true;
