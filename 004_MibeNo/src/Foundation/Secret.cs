@@ -181,6 +181,6 @@ namespace MibeNo.Foundation
             }
         }
 
-        Encoding encoding = Encoding.ASCII;
+        Encoding encoding = Encoding.UTF8;
     }
 }
