@@ -60,6 +60,21 @@ namespace MibeNo.Foundation
 			if (log.IsDebugEnabled) log.DebugFormat( "BeginWrite(buffer={0},offset={1},count={2},callback={3},state={4})", DescribeBuffer( buffer ), offset, count, callback, state, result );
 			return result;
 		}
+
+		public override int EndRead(IAsyncResult asyncResult)
+		{
+
+			int result = innerStream.EndRead( asyncResult );
+			if (log.IsDebugEnabled) log.DebugFormat( "EndRead(asyncResult={0}) returning {1}", asyncResult, result );
+			return result;
+		}
+
+		public override void EndWrite(IAsyncResult asyncResult)
+		{
+
+			innerStream.EndWrite( asyncResult );
+			if (log.IsDebugEnabled) log.DebugFormat( "EndWrite(asyncResult={0})", asyncResult );
+		}
 		public override bool CanRead
 		{
 
