@@ -53,14 +53,13 @@ namespace MibeNo.Foundation
 			string url = Variables.Resolve(this.UrlFormat);
 			string local = Variables.Resolve(localFormat);
 
-			// A bare file name gives an empty directory, and Directory.Exists then returns false,
-			// so CreateDirectory throws.
+			// A bare file name gives an empty directory, which needs no creating.
 			string directory = Path.GetDirectoryName(local);
 
 			try
 			{
 				log.Debug("Creating directory " + directory);
-				if (!Directory.Exists(directory))
+				if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
 				{
 					Directory.CreateDirectory(directory);
 				}
