@@ -242,8 +242,8 @@ Environment.NewLine +
 		}
 
 		/// <summary>
-		/// The whole string is decoded before it is split. An encoded "&amp;" or "=" inside a value
-		/// therefore becomes a separator. With duplicate names, the last value wins.
+		/// The string is split before each name and value is decoded. An encoded "&amp;" or "=" inside
+		/// a value therefore stays part of that value. With duplicate names, the last value wins.
 		/// </summary>
 		public static NameValueCollection GetParameters(string parameters)
 		{
@@ -252,11 +252,11 @@ Environment.NewLine +
 			string decoded = UrlDecode(parameters);
 			log.DebugFormat("Decoded URL Params '{0}' -> '{1}'", parameters, decoded);
 
-			for (Match match = Regex.Match(decoded, httpParametersRegex);
+			for (Match match = Regex.Match(parameters, httpParametersRegex);
 			     match.Success;
 			     match = match.NextMatch())
 			{
-				result[match.Groups["name"].Value] = match.Groups["value"].Value;
+				result[UrlDecode(match.Groups["name"].Value)] = UrlDecode(match.Groups["value"].Value);
 			}
 			return result;
 		}
