@@ -108,19 +108,19 @@ namespace MibeNo.Framework
 
 			if(ans.IndexOf("dddd") > -1)
 			{
-				// TotalDays goes through {0:0}, which rounds, so 2.6 days prints as "3 days" while
-				// the hours stay in place.
+				// Whole days are printed, so 2.6 days prints as "2 days" while the hours stay in
+				// place.
 				if(ts.TotalDays >= 2)
-					ans = ans.Replace("dddd",string.Format(" {0:0} days ",ts.TotalDays));
+					ans = ans.Replace("dddd",string.Format(" {0:0} days ",ts.Days));
 				else if(ts.TotalDays >= 1)
-					ans = ans.Replace("dddd",string.Format(" {0:0} day ", ts.TotalDays));
+					ans = ans.Replace("dddd",string.Format(" {0:0} day ", ts.Days));
 				else
 					ans = ans.Replace("dddd", string.Empty);
 			}
 			else if(ans.IndexOf("ddd") > -1)
 			{
 				if(ts.TotalDays >= 1)
-					ans = ans.Replace("ddd",string.Format(" {0:0}d ",ts.TotalDays));
+					ans = ans.Replace("ddd",string.Format(" {0:0}d ",ts.Days));
 				else
 					ans = ans.Replace("ddd", string.Empty);
 			}
@@ -128,8 +128,10 @@ namespace MibeNo.Framework
 			{
 				// "dd" is handled before "d" so the longer token is not consumed as two single
 				// ones.
-				ans = ans.Replace("dd",string.Format("{0:0}d ", ts.TotalDays));
-				ans = ans.Replace("d",string.Format("{0:0}.", ts.TotalDays));
+				if(ans.IndexOf("dd") > -1)
+					ans = ans.Replace("dd",string.Format("{0:0}d ", ts.Days));
+				else
+					ans = ans.Replace("d",string.Format("{0:0}.", ts.Days));
 			}
 
 			if( ans.IndexOf("hhhh") > -1)
