@@ -169,6 +169,7 @@ namespace MibeNo.UI
 			set 
 			{
 				this.selectedObject = value;
+				this.lastPos = -1;
 				RefreshSelectedObject();
 			}
 		}
@@ -412,8 +413,8 @@ namespace MibeNo.UI
             }
             else
             {
-                // Searching from the match position itself can land on the same match again.
-                this.lastPos = this.itemRichTextBox.Find(query, this.lastPos, RichTextBoxFinds.None);
+                // Searching starts one past the match position so the same match is not found again.
+                this.lastPos = this.itemRichTextBox.Find(query, this.lastPos + 1, RichTextBoxFinds.None);
             }
             
             return this.lastPos;
