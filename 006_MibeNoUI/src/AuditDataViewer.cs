@@ -1378,8 +1378,8 @@ namespace MibeNo.UI
 			// Clear notes if there are no items
 			if( this.SelectedRow == null )
 			{
-				// With no current row the section notes text is cleared as well.
-				notesTextBox.Text = null;
+				// With no current row the item notes text is cleared.
+				itemNotesTextBox.Text = null;
 			}
 			
 			
@@ -1991,7 +1991,11 @@ namespace MibeNo.UI
 
 		private void addNoteMenu_Click(object sender, System.EventArgs e)
 		{
-			AddNote(currentView[auditDataGrid.CurrentRowIndex].Row);
+			DataRow row = SelectedRow;
+			if( row == null )
+				return;
+
+			AddNote(row);
 		}
 
 		/// <summary>
