@@ -92,6 +92,9 @@ namespace MibeNo.UI {
       this.pictureBox1.TabIndex = 0;
       this.pictureBox1.TabStop = false;
 
+      this.Controls.Add(this.pictureBox1);
+      this.Controls.Add(this.commandFillPanel);
+      this.Controls.Add(this.rightActionPanel);
       this.Name = "CommandTile";
       this.Size = new System.Drawing.Size(488, 136);
       this.rightActionPanel.ResumeLayout(false);
