@@ -458,7 +458,7 @@ namespace MibeNo.UI
                 // background colour hides it instead of showing a huge number. The cast throws if
                 // the cell holds no TimeSpan, which the catch below logs at debug level and leaves
                 // the cell unformatted.
-                if (offset == TimeSpan.MaxValue)
+                if ((TimeSpan)e.CellValue == TimeSpan.MaxValue)
                 {
                     e.ForeBrush = e.BackBrush;
                 }
