@@ -88,6 +88,7 @@ namespace MibeNo.UI
 			// Clears and re-adds the sub-items so this method works both for a new item and for
 			// refreshing an existing one.
 			lvi.SubItems.Clear();
+			lvi.Text = hac.DisplayName;
 			lvi.SubItems.AddRange(
 				new string[] 
 			{
@@ -99,7 +100,6 @@ namespace MibeNo.UI
 						Convert.ToString(hac.TotalSteps) : string.Empty,
 					hac.StatusString,
 				});
-			lvi.Text = hac.DisplayName;
 			// The colour is only ever set to grey, never set back, so a reused item that is
 			// enabled again keeps the grey text.
 			if (!hac.IsEnabled) lvi.ForeColor = SystemColors.GrayText;
