@@ -168,9 +168,12 @@ namespace MibeNo.UI {
 			using(Stream output = Compression.OpenWrite(path)){
 				ExportData(output, dataFileInfo);
 			}
-			// Resources of the default report style are copied alongside the saved page so that
-			// its references resolve from the new location.
-			model.CopyReportResources(model.Settings.ReportStyles[model.Settings.ReportStyles.DefaultIndex], path);
+			// Resources of the default report style, when one is set, are copied alongside the saved
+			// page so that its references resolve from the new location.
+			if(model.Settings.ReportStyles.DefaultIndex < model.Settings.ReportStyles.Count &&
+				model.Settings.ReportStyles.DefaultIndex > -1){
+				model.CopyReportResources(model.Settings.ReportStyles[model.Settings.ReportStyles.DefaultIndex], path);
+			}
 		}
 
 		/// <summary>
