@@ -91,9 +91,9 @@ namespace MibeNo.UI
                     digestRadioButton.Checked = (SelectedHost.PreferredScheme == "http");
                     sslRadioButton.Checked = (SelectedHost.PreferredScheme == "https");
                 }
-                // The stored password is decrypted with PrivateKey every time a refresh runs with
-                // credentials enabled, including refreshes triggered by check box changes.
-                if (digestCredentials.Enabled && SelectedHost.Password != null)
+                // The stored password is decrypted with PrivateKey when credentials are enabled and
+                // either a reload runs or the password box is still empty.
+                if (digestCredentials.Enabled && SelectedHost.Password != null && (reload || string.IsNullOrEmpty(digestCredentials.Password)))
                     digestCredentials.Password = SelectedHost.Password.DecryptValueToString(PrivateKey);
             }
             if (m_dataRefreshed != null)
@@ -166,12 +166,12 @@ namespace MibeNo.UI
 
         /// <summary>
         /// Only runs after Validating accepted the text. A port equal to the default leaves
-        /// PreferredPort as it was.
+        /// PreferredPort null when it was null.
         /// </summary>
         private void portTextBox_Validated(object sender, System.EventArgs e)
         {
             int port = System.Convert.ToInt32(portTextBox.Text);
-            if(port != defaultPort)
+            if(port != defaultPort || SelectedHost.PreferredPort != null)
                 SelectedHost.PreferredPort = port;
         }
 
