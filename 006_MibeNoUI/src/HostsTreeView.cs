@@ -156,6 +156,12 @@ namespace MibeNo.UI
       try 
       {
         string hostAddress=e.Label;
+        if (hostAddress==null) 
+        {
+          LabelEdit=false;
+          e.Node.Remove();
+          return;
+        }
         Host host=new Host(hostAddress);
         e.Node.Text=host.HostName;
         e.CancelEdit=true;
