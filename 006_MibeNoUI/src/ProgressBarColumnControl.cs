@@ -63,14 +63,14 @@ namespace MibeNo.UI
             
 
         /// <summary>
-        /// The cast throws if the cell value is null or not a boxed int. ProgressBar.Value throws
-        /// when the value is outside Minimum..Maximum, which default to 0..100. Unlike the other
+        /// A cell value that is null or not a boxed int is shown as the minimum. Values outside
+        /// Minimum..Maximum, which default to 0..100, are clamped to that range. Unlike the other
         /// cell controls, this method does not call the base refresh.
         /// </summary>
         public override void RefreshValues()
         {
-            int value = (int)this.CellValue;
-            this.progressBar.Value = value;
+            int value = this.CellValue is int ? (int)this.CellValue : this.progressBar.Minimum;
+            this.progressBar.Value = System.Math.Max(this.progressBar.Minimum, System.Math.Min(this.progressBar.Maximum, value));
         }
     }
 }
