@@ -237,6 +237,7 @@ namespace MibeNo.UI
 			// 
 			// refreshTimer
 			// 
+			this.refreshTimer.Enabled = true;
 			this.refreshTimer.Interval = 1000;
 			this.refreshTimer.Tick += new System.EventHandler(this.refreshTimer_Tick);
 			// 
