@@ -75,7 +75,7 @@ namespace Lanreria.ExtendedDataGrid
 			}
 			// Paints with whatever the handlers left in args.
 			g.FillRectangle (args.BackBrush, bounds);
-			g.DrawString (this.GetColumnValueAtRow (source, rowNum).ToString(), 
+			g.DrawString (System.Convert.ToString(this.GetColumnValueAtRow (source, rowNum)), 
 				args.TextFont, 
 				args.ForeBrush, 
 				bounds.X, bounds.Y + this.OffSet);
