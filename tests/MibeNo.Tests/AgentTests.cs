@@ -116,6 +116,15 @@ namespace MibeNo.Tests
 		}
 
 		[Fact]
+		public void AnUnknownAuditorInTheIncludeListIsSkipped()
+		{
+			string audit = Audit("-a:nosuch;w32processes", "-e:.xml");
+			string[] files = Array.ConvertAll(Directory.GetFiles(audit), Path.GetFileName);
+			Array.Sort(files);
+			Assert.Equal(new string[] { "w32processes.xml", "w32system.xml" }, files);
+		}
+
+		[Fact]
 		public void FilesAuditHashesAndFiltersTheListedFiles()
 		{
 			string data = dir + "-data";

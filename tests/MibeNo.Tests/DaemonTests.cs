@@ -90,6 +90,7 @@ namespace MibeNo.Tests
 			string list = System.Text.Encoding.UTF8.GetString(Get("auditors", new NetworkCredential("alice", "secret")));
 			Assert.Contains("<AuditorName>w32processes</AuditorName>", list);
 			Assert.Equal(HttpStatusCode.Unauthorized, StatusOf(() => Get("auditors", new NetworkCredential("alice", "wrong"))));
+			Assert.Contains("<RegistryList", Text(Get("w32registry.xml?keys=HKEY_CURRENT_USER%5CNo,Such&subkeys=0", new NetworkCredential("alice", "secret"))));
 		}
 
 		[Fact]
@@ -101,6 +102,8 @@ namespace MibeNo.Tests
 			{
 				File.WriteAllText(file, "payload");
 				Assert.Equal("payload", System.Text.Encoding.ASCII.GetString(Get("download?path=" + Uri.EscapeDataString(file), null)));
+				File.WriteAllText(file + "&a=b", "other");
+				Assert.Equal("other", System.Text.Encoding.ASCII.GetString(Get("download?path=" + Uri.EscapeDataString(file + "&a=b"), null)));
 
 				string dir = Path.GetDirectoryName(file), name = Path.GetFileName(file);
 				string files = Text(Get("w32files.xml?path=" + Uri.EscapeDataString(dir) + "&pattern=" + name + "&hash=md5", null));
@@ -115,6 +118,7 @@ namespace MibeNo.Tests
 			finally
 			{
 				File.Delete(file);
+				File.Delete(file + "&a=b");
 			}
 
 			using (Stream gz = new GZipStream(new MemoryStream(Get("w32processes.xml.gz", null)), CompressionMode.Decompress))

@@ -22,6 +22,8 @@ namespace MibeNo.Tests
 		{
 			TimeSpan ts = new TimeSpan(2, 1, 0, 5, 7);
 			Assert.Equal("2 days  1 hour  5 seconds", GlobalTime.FormatTimeSpan(ts, "ddddhhhhmmmmssss"));
+			Assert.Equal("1 day  14 hours", GlobalTime.FormatTimeSpan(new TimeSpan(1, 14, 0, 0), "ddddhhhhmmmmssss"));
+			Assert.Equal("1d 14", GlobalTime.FormatTimeSpan(new TimeSpan(1, 14, 0, 0), "ddhh"));
 			Assert.Equal("01:02:03.007", GlobalTime.FormatTimeSpan(new TimeSpan(0, 1, 2, 3, 7), "hh:mm:ss.fff"));
 			Assert.Equal(new TimeSpan(1, 2, 3), GlobalTime.TruncateToSeconds(new TimeSpan(0, 1, 2, 3, 456)));
 		}

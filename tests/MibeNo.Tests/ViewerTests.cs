@@ -85,6 +85,11 @@ namespace MibeNo.Tests
 				Assert.All(new System.Collections.Generic.List<DataRowView>(Rows(view)), r => Assert.Contains(name, (string) r["name"] + r["path"] + r["arguments"]));
 				viewer.Filter("no such process at all");
 				Assert.Equal(0, view.Count);
+				RichTextBox sectionNotes = (RichTextBox) typeof(AuditDataViewer).GetField("notesTextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer);
+				sectionNotes.Text = "about all processes";
+				viewer.NotesVisible = !viewer.NotesVisible;
+				Assert.Equal("about all processes", sectionNotes.Text);
+				((MenuItem) typeof(AuditDataViewer).GetField("addNoteMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer)).PerformClick();
 				System.Windows.Forms.Application.DoEvents();
 				viewer.ClearResults();
 				Assert.Equal(all, view.Count);
