@@ -249,11 +249,11 @@ namespace MibeNo.Auditing
             }
         }   //   GetTcpConnections()
 
-        protected virtual void WriteExtendedUdpConnectionss(XmlWriter writer)
+        protected virtual void WriteExtendedUdpConnections(XmlWriter writer)
         {
             using (var helper = new IPHelper())
             {
-                helper.GetExUdpConnectionss();
+                helper.GetExUdpConnections();
                 var count = helper.UdpExConnections.dwNumEntries;
                 var table = helper.UdpExConnections.table;
                 if (table == null)
@@ -301,7 +301,7 @@ namespace MibeNo.Auditing
         /// </summary>
         /// <returns></returns>
         /// <param name="writer">The used to write.</param>
-        protected virtual void WriteUdpConnectionss(XmlWriter writer)
+        protected virtual void WriteUdpConnections(XmlWriter writer)
         {
             using (var helper = new IPHelper())
             {
@@ -371,14 +371,14 @@ namespace MibeNo.Auditing
                 }
                 try
                 {
-                    this.WriteExtendedUdpConnectionss(writer);
+                    this.WriteExtendedUdpConnections(writer);
                 }
                 catch (Exception extEx)
                 {
                     log.Info("Extended UDP Information Unavailable", extEx);
                     try
                     {
-                        this.WriteUdpConnectionss(writer);
+                        this.WriteUdpConnections(writer);
                     }
                     catch (Exception ex)
                     {

@@ -35,8 +35,8 @@ namespace Lanreria.ExtendedDataGrid
 			} 
 			else 
 			{
-				tmpAsm = CreateNewAssemble(code, item, language);
-				// Only a successful compile reaches this line, because CreateNewAssemble throws on
+				tmpAsm = CreateNewAssembly(code, item, language);
+				// Only a successful compile reaches this line, because CreateNewAssembly throws on
 				// errors. A failed expression is never cached and is compiled again on the next
 				// call.
 				AssemblyCache.Add(tmpAsm, key);
@@ -55,7 +55,7 @@ namespace Lanreria.ExtendedDataGrid
 		/// <summary>
 		/// Runtime compiles the code and the added references and creates an assembly.
 		/// </summary>
-		static Assembly CreateNewAssemble(string code, 
+		static Assembly CreateNewAssembly(string code, 
 			object item, CodeLanguage language)
 		{
 			// generate the code that will be compiled runtime

@@ -133,7 +133,7 @@ namespace MibeNo.Foundation
 		}
 
 		/// <summary>UDP listeners of IPv4 and IPv6 with their owning processes (GetExtendedUdpTable).</summary>
-		public void GetExUdpConnectionss()
+		public void GetExUdpConnections()
 		{
 			var rows = new List<ConnectionRow>();
 			foreach (var r in Read<MIB_UDPROW_OWNER_PID>((IntPtr b, ref int s) => GetExtendedUdpTable(b, ref s, true, AF_INET, UDP_TABLE_OWNER_PID, 0), true))
