@@ -113,9 +113,9 @@ namespace MibeNo.Auditing
 							name,
 							arguments,
 							startTime,
-							( currentProc.PrivilegedProcessorTime.Ticks / 10000000 ).ToString(),
-							( currentProc.UserProcessorTime.Ticks / 10000000 ).ToString(),
-							( ( DateTime.Now.Ticks - currentProc.StartTime.Ticks ) / 10000000 ).ToString(),
+							( currentProc.PrivilegedProcessorTime.Ticks / TimeSpan.TicksPerSecond ).ToString(),
+							( currentProc.UserProcessorTime.Ticks / TimeSpan.TicksPerSecond ).ToString(),
+							( ( DateTime.Now.Ticks - currentProc.StartTime.Ticks ) / TimeSpan.TicksPerSecond ).ToString(),
 							writer );
 					}
 					catch ( Exception le )

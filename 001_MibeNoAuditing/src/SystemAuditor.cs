@@ -152,7 +152,7 @@ namespace MibeNo.Auditing
 					// InstallDate is in seconds since 1970, and there are 10,000,000 ticks per
 					// second, so 86,400 gives 1970-01-02. A missing or non-int value throws here,
 					// and then no system item is written.
-					long iDate = ( ( int ) ntKey.GetValue ( "InstallDate" ) ) * 10000000L;
+					long iDate = ( ( int ) ntKey.GetValue ( "InstallDate" ) ) * TimeSpan.TicksPerSecond;
 					DateTime epoch = new DateTime ( 1970, 1, 1 );
 					long lDate = epoch.Ticks + iDate;
 					DateTime unified = new DateTime ( lDate );
