@@ -182,7 +182,7 @@ namespace MibeNo.Auditing
 					finally
 					{
 						if ( hive != null )
-							( ( IDisposable ) hive ).Dispose();
+							hive.Dispose();
 					}
 				}
 			}
@@ -310,7 +310,7 @@ namespace MibeNo.Auditing
 							// Each subkey is disposed once its subtree is done, so only the
 							// handles on the current path stay open.
 							if ( subKey != null )
-								((IDisposable) subKey).Dispose();
+								subKey.Dispose();
 						}
 					}
 					catch ( IOException )

@@ -57,7 +57,7 @@ namespace Lanreria.ExtendedDataGrid
 				// The grid starts editing first. ColumnStartedEditing then tells it the hosted
 				// control began an edit, so the row is marked as being edited.
 				this.DataGridTableStyle.DataGrid.BeginEdit (this, control.RowNumber);
-				this.ColumnStartedEditing ((Control)control);
+				this.ColumnStartedEditing (control);
 			}
 			catch (Exception exc) 
 			{

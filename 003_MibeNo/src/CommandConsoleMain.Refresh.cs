@@ -689,7 +689,7 @@ namespace MibeNo
             {
                 // Multiple selection takes priority; otherwise a one-element array holds the
                 // current host, which may be null.
-                return ((HostCollectionViewer)hostCollectionViewer1).SelectedHosts;
+                return hostCollectionViewer1.SelectedHosts;
             }
             return new Host[]{ this.CurrentHost };
         }

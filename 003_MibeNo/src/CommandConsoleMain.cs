@@ -128,8 +128,7 @@ namespace MibeNo
             this.model = model;
             // The form answers credential requests for the model, so the model holds a reference
             // back to this window for as long as it lives.
-            this.model.CredentialsUI =
-                (FirstResponseModel.ICredentialsUI)this;
+            this.model.CredentialsUI = this;
 
             InitializeComponent();
 

@@ -99,7 +99,7 @@ namespace MibeNo
 			{
 				ArrayList maskList = new ArrayList();
 				char[] sep = {','};
-				string[] array = ((string) arguments["allow"]).Split(sep);
+				string[] array = arguments["allow"].Split(sep);
 				foreach (string mask in array)
 				{
 					maskList.Add(NetworkMask.Parse(mask));

@@ -46,7 +46,7 @@ namespace MibeNo.Foundation
 					// example 500000 of 2000000 shows as 25.0 %.
 					if(bytesRead>1000000 || knownLength>1000000)
 					{
-						data = String.Format("{0:0.0} %", 100.0f * (float)bytesRead / (float)knownLength);
+						data = String.Format("{0:0.0} %", 100.0f * bytesRead / knownLength);
 					}
 				}
 

@@ -13,13 +13,13 @@ namespace MibeNo.Foundation
 		{
 			get
 			{
-				return (IList) innerArrayList;
+				return innerArrayList;
 			}
 			set
 			{
 				// The setter copies the incoming list, so later changes to the caller's list are
 				// not seen. A null value throws.
-				innerArrayList = new ArrayList((ICollection) value);
+				innerArrayList = new ArrayList(value);
 			}
 		}
 
