@@ -141,9 +141,6 @@ namespace MibeNo.Foundation
         get { return this.parameters; }
         set { this.parameters = value; }
       }
-
-      private string baseUrlFormat;
-      private string builtUrlFormat;
       
       private string auditor;
       [XmlAttribute("auditor")]
@@ -169,10 +166,8 @@ namespace MibeNo.Foundation
             parms.Add(String.Format("{0}={1}", parameter.Name, parameter.Value));
           }
           
-          // The parameters are appended to the UrlFormat as it was before the last append, so
-          // running the same instance twice does not repeat them.
-          if (UrlFormat != builtUrlFormat) baseUrlFormat = UrlFormat;
-          UrlFormat = builtUrlFormat = baseUrlFormat + CollectionUtils.Join(parms, "&");
+          // Running the same instance twice does not repeat the parameters.
+          AppendToUrlFormat(CollectionUtils.Join(parms, "&"));
         }
 
         base.BeforeExecute();
@@ -191,9 +186,6 @@ namespace MibeNo.Foundation
       {
         UrlFormat = DefaultUrlFormat;
       }
-
-      private string baseUrlFormat;
-      private string builtUrlFormat;
 
       private string []patterns;
       public string []Patterns
@@ -282,10 +274,8 @@ namespace MibeNo.Foundation
         if (Match != null)
           parms.Add(String.Format("match={0}", Match));
         
-        // Like Audit, this appends to the UrlFormat as it was before the last append, so a reused
-        // instance does not accumulate duplicate parameters.
-        if (UrlFormat != builtUrlFormat) baseUrlFormat = UrlFormat;
-        UrlFormat = builtUrlFormat = baseUrlFormat + CollectionUtils.Join(parms, "&");
+        // Like Audit, a reused instance does not accumulate duplicate parameters.
+        AppendToUrlFormat(CollectionUtils.Join(parms, "&"));
         
         base.BeforeExecute();
       }

@@ -32,6 +32,19 @@ namespace MibeNo.Foundation
             set { this.urlFormat = value; }
         }
 
+        private string baseUrlFormat;
+        private string builtUrlFormat;
+
+        /// <summary>
+        /// Appends the query to UrlFormat as it was before the last append, so a command that runs
+        /// again does not repeat it; a UrlFormat set since then is appended to as it is.
+        /// </summary>
+        protected void AppendToUrlFormat(string query)
+        {
+            if (UrlFormat != builtUrlFormat) baseUrlFormat = UrlFormat;
+            UrlFormat = builtUrlFormat = baseUrlFormat + query;
+        }
+
         /// <summary>
         /// The exception puts the message in the parameter name slot, because the single-string
         /// constructor takes a parameter name.
