@@ -249,8 +249,7 @@ Environment.NewLine +
 		{
 			NameValueCollection result = new NameValueCollection();
 
-			string decoded = UrlDecode(parameters);
-			log.DebugFormat("Decoded URL Params '{0}' -> '{1}'", parameters, decoded);
+			if (log.IsDebugEnabled) log.DebugFormat("Decoded URL Params '{0}' -> '{1}'", parameters, UrlDecode(parameters));
 
 			for (Match match = Regex.Match(parameters, httpParametersRegex);
 			     match.Success;
