@@ -40,11 +40,7 @@ namespace MibeNo.Tests
 		/// </summary>
 		internal static WebServerAuditController StartAgent(string users, AuditorManager manager, out int port, params string[] switches)
 		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			port = ((IPEndPoint) probe.LocalEndpoint).Port;
-			probe.Stop();
-
+			port = FreePort();
 			WebServerAuditController agent = Agent.GetWebServerAuditController();
 			if (manager != null) agent.AuditorManager = manager;
 			new UserManager(users, "MibeNo").AddUser("alice", "secret");
@@ -58,6 +54,16 @@ namespace MibeNo.Tests
 			Assert.True(agent.Start(new Arguments(args)));
 			Assert.True(started.WaitOne(10000));
 			return agent;
+		}
+
+		/// <summary>A loopback port that nothing listens on.</summary>
+		internal static int FreePort()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
 		}
 
 		private byte[] Get(string path, NetworkCredential credential)

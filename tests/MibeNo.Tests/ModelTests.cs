@@ -183,11 +183,7 @@ namespace MibeNo.Tests
 		[Fact]
 		public void DefaultAuditAsksTheAgentOnlyWhenItRuns()
 		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
-			probe.Stop();
-			using (FirstResponseModel model = NewModel(port))
+			using (FirstResponseModel model = NewModel(DaemonTests.FreePort()))
 			{
 				HostAudit audit = model.QueueDefaultHostAudit(model.AddHost("127.0.0.1"));
 				Assert.Throws<WebException>(() => audit.Command.Start(false));
