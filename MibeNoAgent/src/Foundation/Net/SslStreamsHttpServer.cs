@@ -107,10 +107,15 @@ namespace MibeNo.Foundation.Net
 		/// </summary>
 		public void Start()
 		{
+			if(null != settings.PublicCertPath && null != settings.PrivateCertPath)
+			{
+				certManager = new CertificateManager(settings.PublicCertPath, settings.PrivateCertPath);
+			}
+			
 			SecurityOptions sslOptions = null;
 			if(settings.RequireSsl)
 			{
-				sslOptions = new SecurityOptions(SecureProtocol.Tls1);
+				sslOptions = new SecurityOptions(SecureProtocol.Tls1, certManager.PrivateCert, ConnectionEnd.Server);
 			}
 			else
 			{
@@ -119,10 +124,6 @@ namespace MibeNo.Foundation.Net
 			
 			listener = new SecureTcpListener(settings.BindIp, settings.BindPort, sslOptions);
 			listener.Start();
-			if(null != settings.PublicCertPath && null != settings.PrivateCertPath)
-			{
-				certManager = new CertificateManager(settings.PublicCertPath, settings.PrivateCertPath);
-			}
 			
 			OnStarted();
 			
