@@ -400,7 +400,7 @@ namespace MibeNo.Foundation
         {
             File.Delete(TempPriKeyPath);
             File.Delete(PubCertPath);
-            string args = string.Format("req -new -x509 -nodes -sha1 -days 3650 -newkey rsa:1024 -subj \"/CN={0}\" -keyout \"{1}\" -keyform PEM -outform PEM -config \"{2}\" -out \"{3}\"", EscapeArgument(dn), TempPriKeyPath, OpenSslConfPath, PubCertPath);
+            string args = string.Format("req -new -x509 -nodes -sha256 -days 3650 -newkey rsa:2048 -subj \"/CN={0}\" -keyout \"{1}\" -keyform PEM -outform PEM -config \"{2}\" -out \"{3}\"", EscapeArgument(dn), TempPriKeyPath, OpenSslConfPath, PubCertPath);
             int exitCode = 0;
             string errors;
             string result = ProcessUtil.GetProcessOutput(OpenSslExePath, args, null, out errors, out exitCode);
