@@ -88,6 +88,7 @@ namespace MibeNo.Foundation
 		public virtual void Start()
 		{
 			isActive = true;
+			isStopped = false;
 			timeStarted = DateTime.Now;
 
 			if (notifyLog != null)
