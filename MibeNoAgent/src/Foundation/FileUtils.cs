@@ -26,9 +26,9 @@ namespace MibeNo.Foundation
 			log.InfoFormat("CopyDirectory {0}{1}\"{2}\" to \"{3}\"", overwrite?"[overwrite] ":"[no overwrite] ", recurse?"[recurse] ":"[no recurse] ", source, dest);
 
 			DirectoryInfo sourceDir = new DirectoryInfo(source);
-			FileInfo[] files = sourceDir.GetFiles();
 			if(sourceDir.Exists)
 			{
+				FileInfo[] files = sourceDir.GetFiles();
 				if(! Directory.Exists(dest))
 				{
 					log.Debug("Creating destination directory: " + dest);
