@@ -89,9 +89,10 @@ namespace MibeNo.Framework
 		/// <returns>Formatted time span string based on the given format.</returns>
 		public static string FormatTimeSpan(TimeSpan ts, string format)
 		{
-			// Tokens are replaced in order G, T, days, hours, minutes, seconds, milliseconds. Text
-			// inserted by an earlier step can be rewritten by a later one, so literal letters such
-			// as "d", "h", "m", "s" or "f" in the format or in inserted words get replaced too.
+			// Tokens are replaced in order G, T, days, hours, minutes, seconds, milliseconds, so
+			// literal letters such as "d", "h", "m", "s" or "f" in the format get replaced too. A
+			// single "s" after a letter, as in the inserted words "days", "hours" and "minutes", is
+			// kept.
 			string ans = format;
 
 			if(ans.IndexOf("G") > -1)
@@ -199,7 +200,7 @@ namespace MibeNo.Framework
 			else
 			{
 				ans = ans.Replace("ss",string.Format("{0,-2:00}", ts.Seconds));
-				ans = ans.Replace("s",string.Format("{0,-1:0}", ts.Seconds));
+				ans = System.Text.RegularExpressions.Regex.Replace(ans, "(?<![a-z])s", string.Format("{0,-1:0}", ts.Seconds));
 			}
 
 			// "fff" is handled before "ff" and "f"; every form prints the full millisecond count,
