@@ -24,6 +24,7 @@ namespace MibeNo.Tests
 			Assert.Equal("2 days  1 hour  5 seconds", GlobalTime.FormatTimeSpan(ts, "ddddhhhhmmmmssss"));
 			Assert.Equal("1 day  14 hours", GlobalTime.FormatTimeSpan(new TimeSpan(1, 14, 0, 0), "ddddhhhhmmmmssss"));
 			Assert.Equal("1d 14", GlobalTime.FormatTimeSpan(new TimeSpan(1, 14, 0, 0), "ddhh"));
+			Assert.Equal("2 days  01:00:05", GlobalTime.FormatTimeSpan(new TimeSpan(2, 1, 0, 5), "dddd hh:mm:ss"));
 			Assert.Equal("01:02:03.007", GlobalTime.FormatTimeSpan(new TimeSpan(0, 1, 2, 3, 7), "hh:mm:ss.fff"));
 			Assert.Equal(new TimeSpan(1, 2, 3), GlobalTime.TruncateToSeconds(new TimeSpan(0, 1, 2, 3, 456)));
 		}

@@ -255,6 +255,13 @@ namespace MibeNo.Tests
 				DeployAgentCommand deploy = model.GetDeployAgentCommand(target);
 				deploy.Start(false);
 				Assert.Equal(Path.Combine(target, "MibeNoAgent"), deploy.TargetDir);
+				// Run again, the span read while it copies starts from the new start.
+				TimeSpan during = TimeSpan.MinValue;
+				deploy.Progress += delegate { during = deploy.Elapsed; };
+				deploy.Start(false);
+				Assert.InRange(during, TimeSpan.Zero, TimeSpan.FromMinutes(1));
+				FileUtils.CopyDirectory(Path.Combine(dataDir, "missing"), Path.Combine(dataDir, "copy"), true, true);
+				Assert.False(Directory.Exists(Path.Combine(dataDir, "copy")));
 				System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo(
 					"mono", "MibeNoAgent.exe -o -l");
 				start.WorkingDirectory = deploy.TargetDir;
